@@ -1056,7 +1056,7 @@ namespace StickLogPro
                 }
                 else
                 {
-                    CommStatus = locRM.GetString("strUnknowntype");
+                    CommStatus = locRM.GetString("strUnknownType");
                     return false;
                 }
             }
@@ -1170,7 +1170,7 @@ namespace StickLogPro
                         break;
 
                     default:
-                        CommStatus = (string)locRM.GetString("strUnknowntype");
+                        CommStatus = (string)locRM.GetString("strUnknownType");
                         break;
 
                 }
@@ -1936,7 +1936,7 @@ namespace StickLogPro
                 }
                 else
                 {
-                    CommStatus = locRM.GetString("strUnknowntype");
+                    CommStatus = locRM.GetString("strUnknownType");
                     return false;
                 }
             }
@@ -2048,7 +2048,7 @@ namespace StickLogPro
                         break;
 
                     default:
-                        CommStatus = locRM.GetString("strUnknowntype");
+                        CommStatus = locRM.GetString("strUnknownType");
                         break;
                 }
 

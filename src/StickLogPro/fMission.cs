@@ -547,7 +547,7 @@ namespace StickLogPro
                 lvData.BeginUpdate();
 
                 short j = 1;
-                if (mission.UnitType == LOG.LoggerType.LE8_NEOX || mission.UnitType == LOG.LoggerType.TSSECURE)
+                if (mission.UnitType == LOG.LoggerType.TEMPSTICK || mission.UnitType == LOG.LoggerType.TSSECURE)
                 {
                     foreach (Data.Point pt in mission.ACQ)
                     {
@@ -876,7 +876,7 @@ namespace StickLogPro
             {
                 field = "";
 
-                if (mission.UnitType == LOG.LoggerType.LE8_NEOX || mission.UnitType == LOG.LoggerType.TSSECURE)
+                if (mission.UnitType == LOG.LoggerType.TEMPSTICK || mission.UnitType == LOG.LoggerType.TSSECURE)
                 {
                     // Printed values are read straight from mission.ACQ by absolute reading index.
                     // Next counts readings from the start of the mission, not table rows.
