@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -254,6 +254,7 @@ namespace StickLogPro
                 lvThresholds.Items.Add(locRM.GetString("strMaximumH"));
             }
 
+            updating = true;
             foreach (ListViewItem item in lvThresholds.Items)
             {
                 item.Checked = true;
@@ -262,6 +263,7 @@ namespace StickLogPro
                 // and a HUMISTICK with criteria enabled fills exactly 11 rows.
                 item.ForeColor = cGraph.PaletteCustomColors[item.Index];
             }
+            updating = false;
 
             if (mission.UnitType == LOG.LoggerType.HUMISTICK)
             {
