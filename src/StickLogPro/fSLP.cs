@@ -1592,10 +1592,13 @@ namespace StickLogPro
             tSRI.Enabled = true;
         }
 
+        // Kept for the window's life: the title font draws from it.
+        PrivateFontCollection fonts;
+
         private void fSLP_Load(object sender, EventArgs e)
         {
             //Set Font
-            PrivateFontCollection fonts = new PrivateFontCollection();
+            fonts = new PrivateFontCollection();
 
             //Set Path
             String sFontPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath),
