@@ -370,6 +370,7 @@ namespace StickLogPro
             this.nDaysDelay.BackColor = System.Drawing.Color.White;
             resources.ApplyResources(this.nDaysDelay, "nDaysDelay");
             this.nDaysDelay.Name = "nDaysDelay";
+            this.nDaysDelay.ValueChanged += new System.EventHandler(this.nDaysDelay_ValueChanged);
             // 
             // label6
             // 
@@ -387,6 +388,7 @@ namespace StickLogPro
             0,
             0});
             this.nMinsDelay.Name = "nMinsDelay";
+            this.nMinsDelay.ValueChanged += new System.EventHandler(this.nMinsDelay_ValueChanged);
             this.nMinsDelay.Value = new decimal(new int[] {
             1,
             0,
@@ -403,6 +405,7 @@ namespace StickLogPro
             0,
             0});
             this.nHoursDelay.Name = "nHoursDelay";
+            this.nHoursDelay.ValueChanged += new System.EventHandler(this.nHoursDelay_ValueChanged);
             // 
             // label1
             // 
@@ -599,6 +602,7 @@ namespace StickLogPro
             // 
             resources.ApplyResources(this.cbCriteria, "cbCriteria");
             this.cbCriteria.Name = "cbCriteria";
+            this.cbCriteria.CheckedChanged += new System.EventHandler(this.cbCriteria_CheckedChanged);
             this.cbCriteria.UseVisualStyleBackColor = true;
             // 
             // nMax
