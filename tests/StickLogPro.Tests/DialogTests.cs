@@ -1,0 +1,220 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Resources;
+using System.Text;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace StickLogPro.Tests
+{
+    /// <summary>
+    /// The dialogs of issue 6, driven through their own OK/Send code. The checks that would end in
+    /// a MessageBox are called directly (a test cannot click the box away).
+    /// </summary>
+    public class DialogTests
+    {
+        static readonly ResourceManager strings = new ResourceManager("StickLogPro.Strings", typeof(fSettings).Assembly);
+
+        // Properties.Settings is internal to the program.
+        static readonly Type settingsType = typeof(fSettings).Assembly.GetType("StickLogPro.Properties.Settings");
+        static object Settings { get { return settingsType.GetProperty("Default").GetValue(null); } }
+        static object GetSetting(string name) { return settingsType.GetProperty(name).GetValue(Settings); }
+        static void SetSetting(string name, object value) { settingsType.GetProperty(name).SetValue(Settings, value); }
+        static void SettingsCall(string method) { settingsType.GetMethod(method, Type.EmptyTypes).Invoke(Settings, null); }
+
+        static T Control<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        static object Call(Form form, string method, params object[] args)
+        {
+            return form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "dlgtest_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        static void SetThresholds(fEditThresholds f, decimal min, decimal max, bool criteria, decimal absMin, decimal absMax)
+        {
+            Control<NumericUpDown>(f, "nMin").Value = min;
+            Control<NumericUpDown>(f, "nMax").Value = max;
+            Control<CheckBox>(f, "cbCriteria").Checked = criteria;
+            Control<NumericUpDown>(f, "nAbsMin").Value = absMin;
+            Control<NumericUpDown>(f, "nAbsMax").Value = absMax;
+        }
+
+        [Fact]
+        public void EditThresholdsRefusesLimitsOutsideTheRulesAndHandsBackThoseItAccepts()
+        {
+            try
+            {
+                SetSetting("UnitsCelsius", true);
+                string refusal = strings.GetString("strExtThresholdsErrorCelsius");
+                using (fEditThresholds f = new fEditThresholds(-30, 30, false, -50, 50))
+                {
+                    SetThresholds(f, -51, 30, false, -50, 50);     // below -50 °C
+                    Assert.Equal(refusal, Call(f, "CheckThresholds"));
+                    SetThresholds(f, -30, 206, false, -50, 50);    // above 205 °C
+                    Assert.Equal(refusal, Call(f, "CheckThresholds"));
+                    SetThresholds(f, 10, 5, false, -50, 50);       // maximum below minimum
+                    Assert.Equal(refusal, Call(f, "CheckThresholds"));
+                    SetThresholds(f, -30, 30, true, -20, 50);      // absolute minimum above the minimum
+                    Assert.Equal(refusal, Call(f, "CheckThresholds"));
+                    SetThresholds(f, -30, 30, true, -50, 20);      // absolute maximum below the maximum
+                    Assert.Equal(refusal, Call(f, "CheckThresholds"));
+                    SetThresholds(f, -30, 30, true, -55, 50);      // absolute minimum out of range
+                    Assert.Equal(refusal, Call(f, "CheckThresholds"));
+
+                    // The absolute limits count only with the criteria on.
+                    SetThresholds(f, -30, 30, false, -20, 20);
+                    Assert.Null(Call(f, "CheckThresholds"));
+
+                    SetThresholds(f, -20.5m, 40, true, -40, 60);
+                    Call(f, "bOK_Click", null, EventArgs.Empty);
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                    Assert.Equal(-20.5, f.ExtMin);
+                    Assert.Equal(40.0, f.ExtMax);
+                    Assert.True(f.ExtCriteria);
+                    Assert.Equal(-40.0, f.ExtAbsMin);
+                    Assert.Equal(60.0, f.ExtAbsMax);
+                }
+
+                // In Fahrenheit the range is -58..392 and the message is the Fahrenheit one.
+                SetSetting("UnitsCelsius", false);
+                using (fEditThresholds f = new fEditThresholds(-55, 300, false, -50, 50))
+                {
+                    Assert.Null(Call(f, "CheckThresholds"));
+                    SetThresholds(f, -55, 393, false, -50, 50);
+                    Assert.Equal(strings.GetString("StrExtThresholdsErrorFarenheit"), Call(f, "CheckThresholds"));
+                }
+            }
+            finally
+            {
+                SetSetting("UnitsCelsius", true);
+            }
+        }
+
+        [Fact]
+        public async Task EmailDeliversTheMissionFileAsAnAttachment()
+        {
+            string data = NewFolder();
+            object savedDataPath = GetSetting("DataPath");
+            // A one-connection SMTP sink on the loopback interface.
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                SetSetting("DataPath", data + Path.DirectorySeparatorChar);
+                LOG mission = new LOG();
+                mission.SerialNumber = "01-23456-789";
+                mission.StartDelay = new DateTime(2024, 5, 6, 7, 8, 9);
+                byte[] content = Encoding.ASCII.GetBytes("saved mission bytes");
+                File.WriteAllBytes(Path.Combine(data, "0123456789" + "20240506070809.dat"), content);
+
+                Task<string> received = Task.Run(() => ReceiveOneMail(listener));
+                using (fEmail f = new fEmail(mission))
+                {
+                    Control<TextBox>(f, "tbTo").Text = "lab@";
+                    Assert.Equal(String.Format(strings.GetString("strInvalidEmail"), "lab@"), Call(f, "CheckEntries"));
+                    Control<TextBox>(f, "tbTo").Text = "lab@example.com";
+                    Control<TextBox>(f, "tbServer").Text = "127.0.0.1";
+                    Control<NumericUpDown>(f, "nPort").Value = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    Assert.Null(Call(f, "CheckEntries"));
+                    Assert.Null(Call(f, "SendMail"));
+                }
+                Assert.Same(received, await Task.WhenAny(received, Task.Delay(20000)));
+                string session = await received;
+                Assert.Contains("RCPT TO:<lab@example.com>", session);
+                Assert.Contains("012345678920240506070809.dat", session);
+                Assert.Contains(Convert.ToBase64String(content), session);
+            }
+            finally
+            {
+                listener.Stop();
+                SetSetting("DataPath", savedDataPath);
+                Directory.Delete(data, true);
+            }
+        }
+
+        /// <summary>
+        /// Answers one SMTP session and returns what the client sent (commands and message).
+        /// </summary>
+        static string ReceiveOneMail(TcpListener listener)
+        {
+            StringBuilder session = new StringBuilder();
+            using (TcpClient client = listener.AcceptTcpClient())
+            {
+                client.ReceiveTimeout = client.SendTimeout = 10000;
+                NetworkStream stream = client.GetStream();
+                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                StreamWriter writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+                writer.WriteLine("220 localhost test sink");
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    session.AppendLine(line);
+                    string command = line.ToUpperInvariant();
+                    if (command.StartsWith("DATA"))
+                    {
+                        writer.WriteLine("354 end with .");
+                        while ((line = reader.ReadLine()) != null && line != ".") session.AppendLine(line);
+                        writer.WriteLine("250 queued");
+                    }
+                    else if (command.StartsWith("QUIT"))
+                    {
+                        writer.WriteLine("221 bye");
+                        break;
+                    }
+                    else writer.WriteLine("250 OK");
+                }
+            }
+            return session.ToString();
+        }
+
+        [Fact]
+        public void SettingsOkSavesAChangedFolderAndRefusesAMissingOne()
+        {
+            string[] folders = { "DataPath", "ExportPath", "ProfilePath" };
+            object[] saved = Array.ConvertAll(folders, GetSetting);
+            object savedLanguage = GetSetting("Language");
+            string first = NewFolder() + Path.DirectorySeparatorChar;
+            string second = NewFolder();
+            try
+            {
+                foreach (string name in folders) SetSetting(name, first);
+                SetSetting("Language", "English");
+                using (fSettings f = new fSettings())
+                {
+                    Control<TextBox>(f, "tbDataPath").Text = Path.Combine(second, "missing");
+                    Assert.Contains(strings.GetString("strInvalidDir"), (string)Call(f, "SaveSettings"));
+                    Assert.Equal(first, GetSetting("DataPath"));
+
+                    Control<TextBox>(f, "tbDataPath").Text = second;
+                    Call(f, "bOK_Click", null, EventArgs.Empty);
+                    Assert.Equal(DialogResult.OK, f.DialogResult);
+                }
+                // Reload reads back what Save wrote.
+                SettingsCall("Reload");
+                Assert.Equal(second + Path.DirectorySeparatorChar, GetSetting("DataPath"));
+                Assert.Equal(first, GetSetting("ExportPath"));
+            }
+            finally
+            {
+                for (int i = 0; i < folders.Length; i++) SetSetting(folders[i], saved[i]);
+                SetSetting("Language", savedLanguage);
+                SettingsCall("Save");
+                Directory.Delete(first, true);
+                Directory.Delete(second, true);
+            }
+        }
+    }
+}
