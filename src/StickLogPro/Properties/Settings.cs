@@ -12,6 +12,13 @@ namespace StickLogPro.Properties
             get { return defaultInstance; }
         }
 
+        public override void Save()
+        {
+            // Mono saves a setting that was never read or set as empty: touch each one first.
+            foreach (global::System.Configuration.SettingsProperty p in Properties) this[p.Name] = this[p.Name];
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("English")]
         public string Language
