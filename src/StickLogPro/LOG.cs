@@ -1826,7 +1826,7 @@ namespace StickLogPro
             }
 
             NotesClosed = false;
-            for (j = 391; j < 647; j++)
+            for (j = 391; j < 512; j++)
             {
                 if (buffer[j] == 0)
                 {

@@ -666,7 +666,7 @@ namespace StickLogPro
 				case STATUS.SEEKING: Connect(); break;
 				case STATUS.CONNECTING: GetInfo(); break;
 				case STATUS.LOGDOWNLOAD: break;
-				case STATUS.KEEPALIVE: break;
+				case STATUS.KEEPALIVE: KeepAlive(); break;
 			}
 			Processing = false;
 		}

@@ -18,7 +18,7 @@ namespace StickLogPro
         public LoggerType UnitType;
         public enum DelayType { IMMEDIATE = 0, FIXEDDELAY = 1, DATEDDELAY = 2 };
         public DelayType dDelayType;
-        public uint dFixedDelay;
+        public long dFixedDelay;
         public DateTime dDatedDelay;
         public string Sender;
         public string Receiver;

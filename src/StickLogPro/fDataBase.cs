@@ -190,7 +190,7 @@ namespace StickLogPro
                 }
                 // Rows are rebuilt so the dlIndex values match the reloaded dsMissions.
                 reloadMissions();
-                bApply_Click(sender, e);
+                bApply_Click_1(sender, e);
             }
             catch (Exception ex)
             {

@@ -171,11 +171,9 @@ namespace StickLogPro
                 TimeSpan ts = TimeSpan.FromDays((double)this.nDaysDelay.Value);
                 ts += TimeSpan.FromHours((double)this.nHoursDelay.Value);
                 ts += TimeSpan.FromMinutes((double)this.nMinsDelay.Value);
-                // A TimeSpan tick is 100 ns, so the uint cast keeps only the low 32 bits of the
-                // tick count. Example: 1 minute is 600,000,000 ticks and fits, but 10 minutes is
-                // 6,000,000,000 and exceeds uint.MaxValue (about 4.29e9), so the stored value
-                // wraps.
-                Profile.dFixedDelay = (uint)ts.Ticks;
+                // A TimeSpan tick is 100 ns: 10 minutes is 6,000,000,000 ticks, so the field is a
+                // long.
+                Profile.dFixedDelay = ts.Ticks;
                 }
             else if (this.rbDelayTime.Checked)
             {

@@ -309,9 +309,10 @@ namespace StickLogPro
                         ErrorLog += DateTime.Now.ToString() + " tsi.Connected is TRUE\r\n";
                         //Retry loop
                         int i = 0;
-                        // Up to three attempts to read info and calibration. Only a successful
-                        // current-values read, or a failed one, leaves through the break, so i
-                        // reaches 3 only when no attempt got that far.
+                        // Up to three attempts to read info and calibration. A stick without live
+                        // readings leaves through the break once they are read, the others once the
+                        // current values are read or fail, so i reaches 3 only when no attempt got
+                        // that far.
                         for (i = 0; i < 3; i++)
                         {
                             if (tsi.GetInfo()) //Infos OK
@@ -343,6 +344,7 @@ namespace StickLogPro
                                     lbErrorMessage.Refresh();
 
                                     fillInfo();
+                                    tsi.GetFirmVerResets();
 
                                     // Characters at indices 22, 23 and 25 of the firmware string
                                     // select the variant without live readings. The string must be
@@ -352,6 +354,8 @@ namespace StickLogPro
                                         gbCurrentReadings.Visible = false;
                                         cbAutoRefresh.Visible = false;
                                         //replicate commercial stick
+                                        UnitTSIConnected();
+                                        break;
                                     }
                                     else
                                     {
@@ -1634,6 +1638,7 @@ namespace StickLogPro
             else
             {
                 tSensors.Enabled = false;
+                UnitTSIConnected();
             }
         }
 

@@ -369,7 +369,7 @@ namespace StickLogPro
                         FixedDelay += TimeSpan.FromMinutes((double)nMinsDelay.Value);
                         // The fixed delay is stored as ticks, which updateFromProfile reads back
                         // with TimeSpan(long).
-                        newProfile.dFixedDelay = (uint)FixedDelay.Ticks;
+                        newProfile.dFixedDelay = FixedDelay.Ticks;
                     }
                     else if (rbDelayTime.Checked)
                     {
