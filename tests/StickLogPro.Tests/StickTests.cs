@@ -300,8 +300,9 @@ namespace StickLogPro.Tests
             Get<NumericUpDown>(f, "nMinsDelay").Value = 30;
             WhenShown<fProfileName>(d =>
             {
-                Get<TextBox>(d, "tbProfileName").Text = "Trip";
-                Call(d, "bOK_Click");
+                // fProfileName is an fInputName: its box and OK are the base form's.
+                ((TextBox)typeof(fInputName).GetField("tbName", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(d)).Text = "Trip";
+                typeof(fInputName).GetMethod("bOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { null, EventArgs.Empty });
             });
             Call(f, "bSave_Click");
 
