@@ -1,7 +1,7 @@
 namespace StickLogPro.Properties
 {
     /// <summary>
-    /// The user settings the program reads; their defaults are in App.config.
+    /// The user settings the program reads, with their defaults (App.config holds none: Mono saved them empty).
     /// </summary>
     internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase
     {
