@@ -71,8 +71,10 @@ namespace StickLogPro
                 // The recipient's address is also the sender's: the form asks for no other.
                 using (MailMessage message = new MailMessage(tbTo.Text.Trim(), tbTo.Text.Trim(), tbSubject.Text, tbMessage.Text))
                 using (SmtpClient client = new SmtpClient(tbServer.Text.Trim(), (int)nPort.Value))
+                // Mono's MailMessage.Dispose leaves its attachments' files open: the next LOG.SaveB of the mission would fail.
+                using (Attachment attachment = new Attachment(MissionFile()))
                 {
-                    message.Attachments.Add(new Attachment(MissionFile()));
+                    message.Attachments.Add(attachment);
                     client.Timeout = 30000;
                     client.Send(message);
                 }

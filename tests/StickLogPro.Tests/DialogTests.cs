@@ -117,8 +117,9 @@ namespace StickLogPro.Tests
                 LOG mission = new LOG();
                 mission.SerialNumber = "01-23456-789";
                 mission.StartDelay = new DateTime(2024, 5, 6, 7, 8, 9);
-                byte[] content = Encoding.ASCII.GetBytes("saved mission bytes");
-                File.WriteAllBytes(Path.Combine(data, "0123456789" + "20240506070809.dat"), content);
+                string file = Path.Combine(data, "0123456789" + "20240506070809.dat");
+                Assert.True(mission.SaveB((string)GetSetting("DataPath")));
+                byte[] content = File.ReadAllBytes(file);
 
                 Task<string> received = Task.Run(() => ReceiveOneMail(listener));
                 using (fEmail f = new fEmail(mission))
@@ -131,11 +132,15 @@ namespace StickLogPro.Tests
                     Assert.Null(Call(f, "CheckEntries"));
                     Assert.Null(Call(f, "SendMail"));
                 }
+                // fMission saves the renamed mission over the file just sent; the send must have let it go.
+                mission.UnitName = "Renamed";
+                Assert.True(mission.SaveB((string)GetSetting("DataPath")));
+                Assert.Equal("Renamed", LOG.LoadB(file, strings).UnitName);
                 Assert.Same(received, await Task.WhenAny(received, Task.Delay(20000)));
                 string session = await received;
                 Assert.Contains("RCPT TO:<lab@example.com>", session);
                 Assert.Contains("012345678920240506070809.dat", session);
-                Assert.Contains(Convert.ToBase64String(content), session);
+                Assert.Contains(Convert.ToBase64String(content), session.Replace(Environment.NewLine, ""));
             }
             finally
             {
