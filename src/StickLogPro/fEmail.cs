@@ -99,11 +99,11 @@ namespace StickLogPro
             Cursor = Cursors.Default;
             if (error == null)
             {
-                MessageBox.Show(locRM.GetString("strEmailOK"));
+                MessageBox.Show(String.Format(locRM.GetString("strEmailSent"), tbTo.Text.Trim()));
                 DialogResult = DialogResult.OK;
             }
             else
-                MessageBox.Show(String.Format(locRM.GetString("strEmailFail"), error));
+                MessageBox.Show(String.Format(locRM.GetString("strEmailNotSent"), error));
         }
 
         private void bCancel_Click(object sender, EventArgs e)
