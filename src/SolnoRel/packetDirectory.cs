@@ -51,18 +51,17 @@ namespace SolnoRel
     /// <summary>
     /// This works out to 28, so logRec sits just after progrTot.
     /// </summary>
-    private const int OFS_LOGREC = OFS_SCREEN - 2;
+    private const int OFS_LOGREC = OFS_LOGTOT - 2;
     private const int OFS_LOGTOT = 30;
     /// <summary>
-    /// logTot and screen both start at offset 30, so they overlap and logTot is the first two
-    /// screen bytes.
+    /// The screen follows logTot, after the 32-byte header.
     /// </summary>
-    private const int OFS_SCREEN = 30;
+    private const int OFS_SCREEN = 32;
     /// <summary>
-    /// A 30-byte header plus a 1024-byte screen, 1054 in total, which fits within the 1058-byte
+    /// A 32-byte header plus a 1022-byte screen, 1054 in total, which fits within the 1058-byte
     /// limit.
     /// </summary>
-    private const int SIZE = 30 + 1024;
+    private const int SIZE = 32 + 1022;
 
     public packetUNIT_INFO()
     {
@@ -173,7 +172,7 @@ namespace SolnoRel
       get
       {
         checkGet();
-        return this.contentReadBytes(1024, OFS_SCREEN);
+        return this.contentReadBytes(SIZE - OFS_SCREEN, OFS_SCREEN);
       }
     }
 
@@ -219,9 +218,7 @@ namespace SolnoRel
         }
         set
         {
-          // The indexer setter checks instead of setting type and size, so another setter must run
-          // first or it throws.
-          main.checkGet();
+          main.checkSet();
           main.contentWriteUInt32(value, OFS_DSTPERIOD + index * 8 + this.offset);
         }
       }

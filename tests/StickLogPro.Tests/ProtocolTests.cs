@@ -76,6 +76,8 @@ namespace StickLogPro.Tests
             Assert.Equal(7, info.unitAdr);
             Assert.Equal(3, info.progrRec);
             Assert.Equal(9, info.logRec);
+            info.contentWriteByte(0x5A, 32);
+            Assert.Equal(0x5A, info.screen[0]);
             info.size = 100;
             Assert.Throws<errorFORMAT>(() => info.dateTime);
             info.type = packetDirectory.PKT_EPOCH;
@@ -87,6 +89,10 @@ namespace StickLogPro.Tests
             Assert.Equal(123456u, epoch.contentReadUInt32(0));
             epoch.size = 10;
             Assert.Throws<errorFORMAT>(() => epoch.epoch);
+            packetEPOCH dst = new packetEPOCH();
+            dst.dstStop[1] = 99;
+            Assert.Equal(72, dst.size);
+            Assert.Equal(99u, dst.contentReadUInt32(40 + 8 + 4));
 
             packetBANK_ERASE erase = new packetBANK_ERASE();
             erase.check = "_ERASE_";
