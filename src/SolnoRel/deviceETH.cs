@@ -46,12 +46,13 @@ namespace SolnoRel
     //
     public bool open(string device, uint baud)
     {
-      // Connects to port 81 on the given host; baud is ignored, and the method returns false even
-      // when the connection succeeds.
+      // Connects to port 81 on the given host; baud is ignored. A silent device makes Read give
+      // up after 50 ms.
       client = new TcpClient(device, 81);
       stream = client.GetStream();
+      stream.ReadTimeout = 50;
 
-      return false;
+      return true;
     }
 
     //
@@ -61,13 +62,9 @@ namespace SolnoRel
     {
       if(client == null) return true;
 
-      // A stream is only closed while the client is still connected, but both references are
-      // always cleared.
-      if(client.Connected)
-      {
-        if(stream != null) stream.Close();
-        client.Close();
-      }
+      // Stream and client are closed even when the remote end has dropped the connection.
+      if(stream != null) stream.Close();
+      client.Close();
 
       stream = null;
       client = null;
@@ -110,10 +107,10 @@ namespace SolnoRel
       inBufferNext = 0;
       try
       {
-        // Read can block until data arrives unless a read timeout is set on the stream.
+        // The read timeout set in open ends a wait for data with an IOException.
         inBufferLength = (uint)stream.Read(inBuffer, 0, (int)inBufferSize);
       }
-      catch(TimeoutException)
+      catch(System.IO.IOException)
       {
         inBufferLength = 0;
       }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using SolnoRel;
 using SterilDisk;
 using Xunit;
@@ -102,6 +105,29 @@ namespace StickLogPro.Tests
             Assert.Equal("_ERASE_\0", erase.check);
             erase.type = packetDirectory.PKT_UNIT_INFO;
             Assert.Throws<errorBADTYPE>(() => erase.bank);
+        }
+
+        [Fact]
+        public void EthernetOpenSucceedsAndGetByteGivesUpOnASilentUnit()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 81);
+            listener.Start();
+            deviceETH eth = new deviceETH();
+            try
+            {
+                Assert.True(eth.open("127.0.0.1", 0));
+                using (TcpClient unit = listener.AcceptTcpClient())
+                {
+                    Task<bool> read = Task.Run(() => { byte b = 0; return eth.getByte(ref b); });
+                    Assert.True(read.Wait(5000));
+                    Assert.False(read.Result);
+                    unit.GetStream().WriteByte(42);
+                    byte got = 0;
+                    Assert.True(eth.getByte(ref got));
+                    Assert.Equal(42, got);
+                }
+            }
+            finally { eth.close(); listener.Stop(); }
         }
 
         [Fact]
