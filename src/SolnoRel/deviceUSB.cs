@@ -196,8 +196,8 @@ namespace SolnoRel
         }
 
         /// <summary>
-        /// Each step must return FT_OK or the open is abandoned; ftHandle is set only at the very
-        /// end, so a part-way failure leaves the object marked closed.
+        /// Each step must return FT_OK or the open is abandoned and the handle closed; ftHandle is
+        /// set only at the very end, so a part-way failure leaves the object marked closed.
         /// </summary>
         unsafe bool Uopen(int device, uint baud)
         {
@@ -210,25 +210,43 @@ namespace SolnoRel
                 return false;   // port might be busy (Exception)
 
             if (FT_ResetDevice(handle) != FT_OK)
+            {
+                FT_Close(handle);
                 return false;
+            }
 
             if (FT_SetBaudRate(handle, baud) != FT_OK)
+            {
+                FT_Close(handle);
                 return false;
+            }
 
             if (FT_SetDataCharacteristics(handle, FT_BITS_8, FT_STOP_BITS_1, FT_PARITY_NONE) != FT_OK)
+            {
+                FT_Close(handle);
                 return false;
+            }
 
             if (FT_SetFlowControl(handle, FT_FLOW_NONE, 0, 0) != FT_OK)
+            {
+                FT_Close(handle);
                 return false;
+            }
 
             // Read and write timeouts of 50 ms, so a silent device makes FT_Read return with fewer
             // bytes instead of blocking.
             if (FT_SetTimeouts(handle, 50, 50) != FT_OK)
+            {
+                FT_Close(handle);
                 return false;
+            }
 
             // DTR is pulled low here; open() then raises it once the handle is stored.
             if (FT_ClrDtr(handle) != FT_OK)
+            {
+                FT_Close(handle);
                 return false;   // reset
+            }
 
             this.baud = baud;
             ftHandle = handle;
@@ -353,8 +371,10 @@ namespace SolnoRel
             if (ftHandle == 0)
                 return false;
 
-            // Clears both the receive and the transmit buffers in the driver. The local inBuffer
-            // and outBuffer indices are left as they are.
+            // Clears both the receive and the transmit buffers in the driver, and drops the bytes
+            // still held in the local inBuffer and outBuffer.
+            inBufferNext = inBufferLength = 0;
+            outBufferNext = 0;
             return FT_Purge(ftHandle, FT_PURGE_RX | FT_PURGE_TX) == FT_OK;
         }
 

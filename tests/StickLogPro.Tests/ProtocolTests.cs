@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -128,6 +129,32 @@ namespace StickLogPro.Tests
                 }
             }
             finally { eth.close(); listener.Stop(); }
+        }
+
+        [Fact]
+        public void UsbFlushDropsTheBytesHeldOnTheHostSide()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "usbflush_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "stick.tsi"), "");
+            Environment.SetEnvironmentVariable("FTD2XX_DEVICES", dir);
+            deviceUSB usb = new deviceUSB();
+            try
+            {
+                byte b = 0;
+                Assert.True(usb.open(0, 9600));
+                usb.putByte(7);
+                Assert.True(usb.getByte(ref b)); // the stick echoes twice: one copy is left unread
+                usb.putByte(8);
+                Assert.True(usb.flush());
+                Assert.False(usb.getByte(ref b));
+            }
+            finally
+            {
+                usb.close();
+                Environment.SetEnvironmentVariable("FTD2XX_DEVICES", null);
+                Directory.Delete(dir, true);
+            }
         }
 
         [Fact]
