@@ -39,8 +39,8 @@ namespace SolnoRel
     {
         public Int16 wVersion;
         public Int16 wHighVersion;
-        public String szDescription;
-        public String szSystemStatus;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 257)] public String szDescription;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 129)] public String szSystemStatus;
         public Int16 iMaxSockets;
         public Int16 iMaxUdpDg;
         public IntPtr lpVendorInfo;

@@ -230,9 +230,8 @@ namespace SolnoRel
 
       // Wait for echo
       t0 = GetTickCount();
-      // t0 + 1000 can wrap near the tick counter limit; the loop then ends at once and the byte
-      // counts as not echoed.
-      while(GetTickCount() < t0 + 1000)
+      // The elapsed time is taken as a difference, so it stays right when the tick counter wraps.
+      while(GetTickCount() - t0 < 1000)
       {
         if(io.getByte(ref rb) && (rb == b))
         {
@@ -248,7 +247,7 @@ namespace SolnoRel
       // Wait for post-echo
       ok = false;
       t0 = GetTickCount();
-      while(GetTickCount() < t0 + 1000)
+      while(GetTickCount() - t0 < 1000)
       {
         if(io.getByte(ref rb) && (rb == b))
         {
