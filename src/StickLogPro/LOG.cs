@@ -284,13 +284,15 @@ namespace StickLogPro
         {
             string extLess = Path.GetDirectoryName(Filename);
             LOG log;
+            System.IO.Stream fs = null;
 
             try
             {
                 log = null;
 
-                System.IO.Stream fs = File.Open(Filename, FileMode.Open);
+                fs = File.Open(Filename, FileMode.Open);
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new KnownTypesBinder();
                 DESCryptoServiceProvider desSP = new DESCryptoServiceProvider();
                 desSP.Key = Encoding.ASCII.GetBytes("KEY_HERE");
                 desSP.IV = Encoding.ASCII.GetBytes("KEY_HERE");
@@ -301,6 +303,7 @@ namespace StickLogPro
             }
             catch (Exception e)
             {
+                if (fs != null) fs.Close();
                 Console.WriteLine(e.Message);
                 return null;
             }
@@ -311,6 +314,7 @@ namespace StickLogPro
         public bool SaveB(string path)
         {
             Boolean ret = true;
+            System.IO.Stream fs = null;
 
             try
             {
@@ -319,7 +323,7 @@ namespace StickLogPro
                 s = SerialNumber.Replace("-", "");
                 s = path + s + StartDelay.ToString("yyyyMMddHHmmss") + ".dat";
 
-                System.IO.Stream fs = File.Open(s, FileMode.Create);
+                fs = File.Open(s, FileMode.Create);
                 DESCryptoServiceProvider desSP = new DESCryptoServiceProvider();
                 desSP.Key = Encoding.ASCII.GetBytes("KEY_HERE");
                 desSP.IV = Encoding.ASCII.GetBytes("KEY_HERE");
@@ -330,6 +334,7 @@ namespace StickLogPro
             }
             catch (Exception e)
             {
+                if (fs != null) fs.Close();
                 Console.WriteLine(e.Message);
                 ret = false;
             }
@@ -343,9 +348,8 @@ namespace StickLogPro
             foreach (var myfile in files)
             {
                 LOG log = Load(myfile, locRM);
-                if (log != null)
+                if (log != null && log.SaveB(Settings.Default.DataPath))
                 {
-                    log.SaveB(Settings.Default.DataPath);
                     FileInfo fi = new System.IO.FileInfo(myfile);
                     string newname = Properties.Settings.Default.DataPath + "\\Deleted\\" + fi.Name + ".del";
                     if (File.Exists(newname)) File.Delete(newname);
@@ -931,6 +935,7 @@ namespace StickLogPro
                         else if (buffer[l] == 2)
                         {
                             UnitName = r;
+                            break;
                         }
                         else r += Convert.ToChar(buffer[l]);
                         l++;
@@ -1741,8 +1746,8 @@ namespace StickLogPro
             THTHRESH = (double)BitConverter.ToInt16(buffer, 150) / 10;
             TLTHRESH = (double)BitConverter.ToInt16(buffer, 152) / 10;
 
-            if (buffer[2] == 0 || buffer[2] >= 120) CalibDate = GMT2LT((new DateTime(2000, 1, 1)).AddMonths(buffer[2] - 1));
-            else CalibDate = GMT2LT((new DateTime(2021, 1, 1)).AddMonths(buffer[2]));
+            if (buffer[258] == 0 || buffer[258] >= 120) CalibDate = (new DateTime(2000, 1, 1)).AddMonths(buffer[258]);
+            else CalibDate = (new DateTime(2021, 1, 1)).AddMonths(buffer[258]);
             SerialNumber = BitConverter.ToString(buffer, 259, 7);
             UnitType = (LoggerType)buffer[259];
 
@@ -1907,7 +1912,7 @@ namespace StickLogPro
             i = l;
             k = 0;
             // I detects the last 0xFFF0x -> On H and T the array is interleaved
-            while (i < 512 + 256 * 16 + 509)
+            while (i < buffer.Length - (UnitType == LoggerType.HUMISTICK ? 4 : 2))
             {
                 if (UnitType == LoggerType.HUMISTICK)
                 {
@@ -2193,6 +2198,7 @@ namespace StickLogPro
                 }
                 catch (Exception)
                 {
+                    MKT = Double.NaN;
                 }
 
                 return MKT - 273.15;
@@ -2231,6 +2237,7 @@ namespace StickLogPro
                 }
                 catch (Exception)
                 {
+                    MKT = Double.NaN;
                 }
 
                 return MKT - 273.15;

@@ -1,8 +1,11 @@
 namespace StickLogPro
 {
 	using System;
+	using System.Collections.Generic;
 	using System.IO;
 	using System.IO.IsolatedStorage;
+	using System.Linq;
+	using System.Runtime.Serialization;
 	using System.Runtime.Serialization.Formatters.Binary;
 	using System.Text;
 	using System.Xml.Serialization;
@@ -84,6 +87,7 @@ namespace StickLogPro
 			{
 				//Create a new BinaryFormatter object to de-serialize the object.
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				binaryFormatter.Binder = new KnownTypesBinder();
 
 				//Create a new file stream for reading the serialized object.
 				if (isolatedStorageFolder == null)
@@ -258,6 +262,27 @@ namespace StickLogPro
 				if (fs != null) fs.Close();
 			}
 			return result;
+		}
+	}
+	/// <summary>
+	/// Lets a BinaryFormatter build only what the program writes: its own types, plain values,
+	/// enums, and arrays and lists of these. Any other type named in a file stops the load.
+	/// </summary>
+	public class KnownTypesBinder : SerializationBinder
+	{
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			Type type = Type.GetType(typeName + ", " + assemblyName);
+			if (type == null || !Known(type)) throw new SerializationException("Type not allowed: " + typeName);
+			return type;
+		}
+
+		private static bool Known(Type type)
+		{
+			if (type.IsArray) return Known(type.GetElementType());
+			if (type.IsGenericType) return type.GetGenericTypeDefinition() == typeof(List<>) && type.GetGenericArguments().All(Known);
+			return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal)
+				|| type.Assembly == typeof(KnownTypesBinder).Assembly;
 		}
 	}
 }

@@ -347,6 +347,7 @@ namespace StickLogPro
 		public bool EraseAllLogs()
 		{
 			if (logRec == 0) return true;
+			if (Comm == null || Link == null) return false;
 			packetBANK_ERASE Txp = new packetBANK_ERASE();
 			packetBANK_ERASE Rxp = new packetBANK_ERASE();
 			if (ProgressBar != null)

@@ -455,6 +455,7 @@ namespace StickLogPro
                 Link.close();             
                 Link = null;
             }
+            Connected = false;
         }
        
         /// <summary>
@@ -507,9 +508,11 @@ namespace StickLogPro
             }
             catch (Exception) 
             {
-                // Exceptions are not rethrown. Connected and Status keep their earlier values, and
-                // only LastError records the failure.
+                // Exceptions are not rethrown. The earlier connection is already released, so the
+                // device shows as not connected; LastError records the failure.
                 LastError = locRM.GetString("strCOMMError");//"Communications Error";	
+                Connected = false;
+                Status = STATUS.SEEKING;
             }
         }
 

@@ -109,7 +109,7 @@ namespace StickLogPro
                                     return null;
                             // The sixth line (index 5) is replaced with a default dFixedDelay
                             // element, and the file is rewritten in place before it is parsed a
-                            // second time.
+                            // second time; if that parse fails too, the file is put back as it was.
                             if (contador++ != 5)
                                 file.Add(line);
                             else
@@ -118,6 +118,7 @@ namespace StickLogPro
                     }
 
 
+                    byte[] original = System.IO.File.ReadAllBytes(File);
                     using (StreamWriter sw = new StreamWriter(File))
                     {
                         foreach (string line in file)
@@ -136,6 +137,7 @@ namespace StickLogPro
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.Message);
+                        System.IO.File.WriteAllBytes(File, original);
                         return null;
                     }
                     return Profile;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Resources;
+using System.Runtime.Serialization;
 using Data;
 using Xunit;
 
@@ -87,6 +88,24 @@ namespace StickLogPro.Tests
             Assert.Equal(19.25, back.ACQ[1].Value);
             Assert.Equal(T0.AddMinutes(10), back.ACQ[1].When);
             Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void BinaryFileReadsBackOnlyWhatTheProgramWrites()
+        {
+            string file = Path.GetTempFileName();
+            ObjectXMLSerializer xs = new ObjectXMLSerializer();
+            xs.Save(Mission(18.5), file, SerializedFormatType.Binary);
+            Assert.Equal(18.5, ((LOG)xs.Load(new LOG(), file, SerializedFormatType.Binary)).ACQ[0].Value);
+            xs.Save(new Version(1, 2), file, SerializedFormatType.Binary);     // the file replaced by other data
+            Assert.Throws<SerializationException>(() => xs.Load(new LOG(), file, SerializedFormatType.Binary));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void MktOfReadingsWithAGapIsNotANumber()
+        {
+            Assert.True(double.IsNaN(new LOG.MKTC(83000).Calculate(new[] { new Point(T0, 20), null })));
         }
     }
 }

@@ -90,14 +90,13 @@ namespace StickLogPro.Tests
         }
 
         /// <summary>
-        /// A stored mission as LOG.GetDataSRI reads it: header (calibration month at 2), stick config
-        /// at 128, calibration block at 256, limits and notes at 384, readings from 512 or, when the
+        /// A stored mission as LOG.GetDataSRI reads it: header, stick config at 128, calibration
+        /// block at 256 (month at 258: 60, January 2026), limits and notes at 384, readings from 512 or, when the
         /// notes run on past 511, from the even byte after their closing 0.
         /// </summary>
         static byte[] Mission(LOG.LoggerType type, byte serial, int count, byte[] calib, string notes, byte[] data)
         {
             byte[] m = Enumerable.Repeat((byte)0xFF, 4608).ToArray();
-            m[2] = 60;
             BitConverter.GetBytes((uint)(Epoch - new DateTime(2000, 1, 1)).TotalSeconds).CopyTo(m, 128);
             BitConverter.GetBytes(0u).CopyTo(m, 132);
             BitConverter.GetBytes(60u).CopyTo(m, 136);                // start delay, minutes
@@ -393,8 +392,24 @@ namespace StickLogPro.Tests
             Assert.Equal("50-24-0C-15-6A-11-09", m.SerialNumber);
             Assert.Equal(new object[] { 10, 8.0, 2.0, true, 0.0, 40.0 }, new object[] { (int)m.AcqInterval, m.THTHRESH, m.TLTHRESH, m.STATUS_STOPACQ, m.AbsoluteMinimum, m.AbsoluteMaximum });
             Assert.Equal(Reading(0), m.StartDelay);
+            Assert.Equal(new DateTime(2026, 1, 1), m.CalibDate);
             Assert.Equal(new[] { Celsius(1000), Celsius(2000) }, m.ACQ.Select(p => p.Value), new Tolerance());
             Assert.Equal(new[] { 1100, 2100 }.Select(r => 1 / (A0 + 0.0001f + A1 * Math.Log(r)) - 273.15), m.ACQ2.Select(p => p.Value), new Tolerance());
+        }
+
+        [Fact]
+        public void AFullUnitMemoryIsReadToItsEndAndNotErasedOnceClosed()
+        {
+            int[] raws = Enumerable.Range(0, 2730).Select(i => 1000 + i % 900).ToArray();    // 4095 bytes of readings
+            WriteUnit(0, 0, Mission(LOG.LoggerType.TEMPSTICK, 5, raws.Length, Ntc, "A\u0001B\u0001C\u0001D\u0002\0", Pack12(raws)));
+            SRI sri = new SRI(null, RM);
+            sri.Process();
+            Assert.True(sri.GetLogs());
+            Assert.Equal(Celsius(raws[2729]), sri.Logs.Single().ACQ[2729].Value, 9);
+
+            sri.Close();
+            Assert.False(sri.EraseAllLogs());
+            Assert.NotNull(UnitField("mission 0"));
         }
 
         [Fact]

@@ -222,6 +222,7 @@ namespace StickLogPro.Tests
 
                 Call(f, "bConnect_Click");
                 Assert.Equal("tpInterface", Get<TabControl>(f, "tbMain").TabPages.Cast<TabPage>().Single().Name);
+                Assert.False(tsi.Connected);
                 Open().Close();     // the stick is free again
             }
             finally { f.Dispose(); }
@@ -305,8 +306,12 @@ namespace StickLogPro.Tests
                 typeof(fInputName).GetMethod("bOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { null, EventArgs.Empty });
             });
             Call(f, "bSave_Click");
+            // A profile with one bad value is not loaded, and its file is left as it was.
+            string broken = File.ReadAllText(Settings.Default.ProfilePath + "Trip.xml").Replace("</AcqInterval>", "x</AcqInterval>");
+            File.WriteAllText(Settings.Default.ProfilePath + "Broken.xml", broken);
 
             fStart g = new fStart(tsi, cProfiles.loadProfiles(), new cReceivers(), new cOperators());
+            Assert.Equal(broken, File.ReadAllText(Settings.Default.ProfilePath + "Broken.xml"));
             Call(g, "fStart_Shown");
             ComboBox profiles = Get<ComboBox>(g, "cbProfile");
             profiles.SelectedIndex = profiles.FindStringExact("Trip");
