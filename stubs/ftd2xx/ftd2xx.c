@@ -41,7 +41,7 @@
  *     the clock reads host UTC + clock_offset seconds), name (16 bytes), permissions (2),
  *     screen (1022: UNIT_INFO bytes 32..1053), "profile N" (1056 bytes, N from 0),
  *     "mission N" (4608 bytes, N from 0, laid out as LOG.GetDataSRI reads them: 0-127
- *     header (byte 2 calibration month), 128-153 stick config, 256-319 info block 1,
+ *     header, 128-153 stick config, 256-319 info block 1 (calibration month at 258),
  *     320-383 info block 2, 384-511 info blocks 3-4, 512-4607 flash pages 1-16).
  *
  * PROTOCOLS
