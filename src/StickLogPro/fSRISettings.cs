@@ -33,9 +33,9 @@ namespace StickLogPro
         private void bApply_Click(object sender, EventArgs e)
         {
             this.unitName = this.tbUnitName.Text;
-            // The value is rebuilt from scratch, so any bits above 0x0008 that came in are cleared
-            // on Apply. For example, 0x0013 with every box left as it was comes back as 0x0003.
-            this.Permissions = 0;
+            // Only the four shown bits are rebuilt; bits above 0x0008 that came in are kept. For
+            // example, 0x0013 with every box left as it was comes back as 0x0013.
+            this.Permissions = (ushort)(this.Permissions & 0xFFF0);
             if (cbStartEnable.Checked) this.Permissions = (ushort)(this.Permissions | (ushort)0x0001);
             if (cbReadEnable.Checked) this.Permissions = (ushort)(this.Permissions | (ushort)0x0002);
             if (cbBrowseEnable.Checked) this.Permissions = (ushort)(this.Permissions | (ushort)0x0004);

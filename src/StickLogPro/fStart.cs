@@ -64,6 +64,9 @@ namespace StickLogPro
         private void fStart_FormClosing(object sender, FormClosingEventArgs e)
         {
             tTicker.Enabled = false;
+            // Closed without Start (Cancel or the window's close button): the object list taken
+            // in fStart_Shown goes back.
+            if (DialogResult != DialogResult.OK && bakObjects != null) mission.Objects = bakObjects;
         }
 
         private void bCancel_Click(object sender, EventArgs e)
@@ -171,6 +174,7 @@ namespace StickLogPro
             lbMessages.Text = "";
             bakObjects = new List<string>();
             if (mission.Objects != null) bakObjects = new List<string>(mission.Objects);
+            else mission.Objects = new List<string>();
             // fillFromMission then recounts from an empty list, so the list starts empty for the
             // user.
             mission.Objects.Clear();

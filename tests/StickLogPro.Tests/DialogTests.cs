@@ -104,6 +104,18 @@ namespace StickLogPro.Tests
         }
 
         [Fact]
+        public void SriSettingsApplyKeepsThePermissionBitsItDoesNotShow()
+        {
+            using (fSRISettings f = new fSRISettings("UNIT", 0x0013))
+            {
+                Control<CheckBox>(f, "cbReadEnable").Checked = false;
+                Call(f, "bApply_Click", null, EventArgs.Empty);
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+                Assert.Equal(0x0011, f.Permissions);
+            }
+        }
+
+        [Fact]
         public async Task EmailDeliversTheMissionFileAsAnAttachment()
         {
             string data = NewFolder();

@@ -317,6 +317,34 @@ namespace StickLogPro.Tests
         }
 
         [Fact]
+        public void fStartClosedWithoutStartingGivesTheObjectsBackAndTakesALoggerWithoutAList()
+        {
+            SimpleStick(Stopped, 2000);
+            TSI tsi = Open();
+            Assert.True(tsi.GetInfo() && tsi.GetCalibration() && tsi.GetNotes());
+            tsi.Close();
+            tsi.Logger.Objects = new List<string> { "Vial A" };
+            using (fStart f = new fStart(tsi, new List<cProfiles>(), new cReceivers(), new cOperators()))
+            {
+                f.Show();
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (tsi.Logger.Objects.Count > 0 && DateTime.Now < end) Application.DoEvents();
+                Assert.Empty(tsi.Logger.Objects);   // Shown hands the user an empty list
+                f.Close();                          // what the window's close button does
+            }
+            Assert.Equal(new[] { "Vial A" }, tsi.Logger.Objects);
+
+            tsi.Logger.Objects = null;
+            using (fStart f = new fStart(tsi, new List<cProfiles>(), new cReceivers(), new cOperators()))
+            {
+                Call(f, "fStart_Shown");
+                Get<TextBox>(f, "tbObjectName").Text = "Vial B";
+                Call(f, "tbBarcode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Assert.Equal(new[] { "Vial B" }, tsi.Logger.Objects);
+            }
+        }
+
+        [Fact]
         public void StopMarksTheRunningStickStoppedAndKeepsItsReadings()
         {
             SimpleStick(Running, 2000, 2100, 2200);
