@@ -94,6 +94,11 @@ namespace StickLogPro
             // session is open.
             if (bConnect.Text == locRM.GetString("sDisConnect"))
             {
+                // A running refresh is cancelled and let finish first, so the interface is not
+                // closed under it.
+                tSensors.Enabled = false;
+                if (bgwDeviceRefresh.IsBusy) bgwDeviceRefresh.CancelAsync();
+                while (bgwDeviceRefresh.IsBusy) { Application.DoEvents(); Thread.Sleep(10); }
                 tsi.Close();
                 sri.Close();
                 UnitDisConnected();
@@ -227,8 +232,9 @@ namespace StickLogPro
             else
             {
                 // With auto-refresh on, all mission buttons stay disabled so no command competes
-                // with the background reads.
+                // with the background reads, and the reads run (again after a reconnect).
                 bStop.Enabled = bStart.Enabled = bDownload.Enabled = false;
+                tSensors.Enabled = true;
             }
             tbMain.SelectedTab = tpConnected;
             tCalibDue.Enabled = true;
@@ -372,6 +378,8 @@ namespace StickLogPro
                                         }
                                         else
                                         { //Readings Failed
+                                            tsi.Close();
+                                            UnitDisConnected();
                                             lbErrorMessage.Text = locRM.GetString("strNoLogger");
                                             lbErrorMessage.Refresh();
                                             ErrorLog += DateTime.Now.ToString() + " tsi.GetCurrentValues ERROR\r\n";
@@ -493,6 +501,11 @@ namespace StickLogPro
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                // The interface is closed and the interface tab shown again, so the user can
+                // connect once more.
+                if (tsi != null) tsi.Close();
+                UnitDisConnected();
+                lbErrorMessage.Text = locRM.GetString("strCOMMError");
                 bConnect.Enabled = false;
             }
         }
@@ -890,6 +903,10 @@ namespace StickLogPro
             if (!tsi.GetInfo())
             {
                 lbErrorMessage.Text = locRM.GetString("strCOMMError");
+                tTicker.Enabled = b[0];
+                tCalibDue.Enabled = b[1];
+                tSensors.Enabled = b[2];
+                this.Cursor = Cursors.Default;
                 return;
             }
             // MIP still set after a successful stop command is reported as not stopped.
@@ -933,6 +950,10 @@ namespace StickLogPro
                 if (!tsi.GetInfo())
                 {
                     lbErrorMessage.Text = locRM.GetString("strCOMMError");
+                    tTicker.Enabled = b[0];
+                    tCalibDue.Enabled = b[1];
+                    tSensors.Enabled = b[2];
+                    this.Cursor = Cursors.Default;
                     return;
                 }
                 pbProgress.Value = 33;
@@ -940,6 +961,10 @@ namespace StickLogPro
                 if (!tsi.GetCalibration())
                 {
                     lbErrorMessage.Text = locRM.GetString("strCOMMError");
+                    tTicker.Enabled = b[0];
+                    tCalibDue.Enabled = b[1];
+                    tSensors.Enabled = b[2];
+                    this.Cursor = Cursors.Default;
                     return;
                 }
                 pbProgress.Value = 66;
@@ -947,6 +972,10 @@ namespace StickLogPro
                 if (!tsi.GetNotes())
                 {
                     lbErrorMessage.Text = locRM.GetString("strCOMMError");
+                    tTicker.Enabled = b[0];
+                    tCalibDue.Enabled = b[1];
+                    tSensors.Enabled = b[2];
+                    this.Cursor = Cursors.Default;
                     return;
                 }
                 pbProgress.Value = 100;
@@ -1290,6 +1319,8 @@ namespace StickLogPro
                     bConnect_Click(sender, e);
                     lT1Units.Visible = lT2Units.Visible = lTemp.Visible = lTemp2Humi.Visible = false;
                     lbErrorMessage.Text = locRM.GetString("strUnknownType");
+                    // bConnect_Click has carried out a queued DISCONNECT.
+                    events = EVENTS.NONE;
                     return;
                 }
                 else return;
