@@ -32,6 +32,12 @@ namespace StickLogPro
             this.Operators = lOperators;
             this.editMode = Edit;
             this.locRM = new ResourceManager("StickLogPro.Strings",Assembly.GetExecutingAssembly());
+            // In Fahrenheit the threshold boxes take the range ValidateProfileEntries checks.
+            if (!Properties.Settings.Default.UnitsCelsius)
+            {
+                this.nMin.Minimum = this.nMax.Minimum = this.nAbsMin.Minimum = this.nAbsMax.Minimum = (decimal)MINDEGF;
+                this.nMin.Maximum = this.nMax.Maximum = this.nAbsMin.Maximum = this.nAbsMax.Maximum = (decimal)MAXDEGF;
+            }
             this.refreshProfileList();
             if (SelectedName != null)
                 this.cbProfileName.SelectedItem = SelectedName;
@@ -133,7 +139,9 @@ namespace StickLogPro
             this.cbReceiver.SelectedIndex = this.cbReceiver.FindStringExact(Profile.Receiver);
             this.cbOperator.SelectedIndex = this.cbOperator.FindStringExact(Profile.Operator);
             // AcqInterval is split back into hours and minutes. Example: 150 gives nHours = 2 and
-            // nMins = 150 - 120 = 30.
+            // nMins = 150 - 120 = 30. An interval under an hour sets the minutes first, so the
+            // total never passes through zero on the way.
+            if (Profile.AcqInterval < 60) this.nMins.Value = Profile.AcqInterval;
             this.nHours.Value = Profile.AcqInterval / 60;
             this.nMins.Value = Profile.AcqInterval - 60 * nHours.Value;
             this.nMin.Value = (decimal)Profile.TLTHRESH;
@@ -220,8 +228,8 @@ namespace StickLogPro
             string locmsg;
 
             // The limits depend on the unit chosen in the settings. -50..205 °C and -58..392 °F
-            // describe the same span, but the controls' own Maximum and Minimum fixed in
-            // InitializeComponent do not follow the unit.
+            // describe the same span; in Fahrenheit the constructor gives the controls the same
+            // limits.
             if (Properties.Settings.Default.UnitsCelsius)
             {
                 MaxDegrees = (decimal)MAXDEGC;

@@ -25,6 +25,12 @@ namespace StickLogPro
             Operators = lOperators;
             Receivers = lReceivers;
             locRM = new ResourceManager("StickLogPro.Strings", Assembly.GetExecutingAssembly());
+            // In Fahrenheit the threshold boxes take the range ValidateProfileEntries checks.
+            if (!Properties.Settings.Default.UnitsCelsius)
+            {
+                nMin.Minimum = nMax.Minimum = nAbsMin.Minimum = nAbsMax.Minimum = (decimal)MINDEGF;
+                nMin.Maximum = nMax.Maximum = nAbsMin.Maximum = nAbsMax.Maximum = (decimal)MAXDEGF;
+            }
             refreshProfileList();
             Receivers.fillComboBox(cbReceiver);
             Operators.fillComboBox(cbOperator);
@@ -147,8 +153,7 @@ namespace StickLogPro
                 cbCriteria.Checked = mission.CriteriaEnabled;
                 calculateSumNotes();
             }
-            catch
-            { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void updateObjects()
@@ -216,8 +221,9 @@ namespace StickLogPro
                     }
                     lvObjects.Items.Remove(item);
                 }
+                calculateSumNotes();
             }
-            catch { updateObjects(); }
+            catch { calculateSumNotes(); }
         }
 
         private void updateFromProfile(cProfiles Profile)
@@ -264,7 +270,9 @@ namespace StickLogPro
             cbReceiver.SelectedIndex = cbReceiver.FindStringExact(Profile.Receiver);
             cbOperator.SelectedIndex = cbOperator.FindStringExact(Profile.Operator);
             // The interval in minutes is split into hours and the remaining minutes. Example: 135
-            // gives 2 h and 15 min.
+            // gives 2 h and 15 min. An interval under an hour sets the minutes first, so the
+            // total never passes through zero on the way.
+            if (Profile.AcqInterval < 60) nMins.Value = Profile.AcqInterval;
             nHours.Value = Profile.AcqInterval / 60;
             nMins.Value = Profile.AcqInterval - 60 * nHours.Value;
             nMin.Value = (decimal)Profile.TLTHRESH;
@@ -347,6 +355,7 @@ namespace StickLogPro
                         {
                             if (MessageBox.Show(locRM.GetString("strModifyProfile"), locRM.GetString("strWarning"), MessageBoxButtons.YesNo) == DialogResult.No)
                             {
+                                fProfile.Dispose();
                                 return;
                             }
                             ProfileToDelete = Profile;
@@ -398,6 +407,7 @@ namespace StickLogPro
                     Profiles.Add(newProfile);
                     refreshProfileList();
                 }
+                else fProfile.Dispose();
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
