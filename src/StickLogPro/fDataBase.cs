@@ -120,7 +120,10 @@ namespace StickLogPro
                         cbOperator.Items.Add(m.Operator);
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "", MessageBoxButtons.OK);
+            }
             // Runs whether or not loading threw, so the wait label never stays on screen.
             lMessage.Visible = false;
         }
@@ -143,6 +146,7 @@ namespace StickLogPro
         private void dgvMissions_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             //visualizza i dettagli della missione
+            if (dgvMissions.CurrentRow == null) return;
             LOG ms = dsMissions[(int)dgvMissions.CurrentRow.Cells[dlIndex.Name].Value];
             fMission fm = new fMission(ms);
             fm.ShowDialog();
@@ -214,7 +218,7 @@ namespace StickLogPro
                 // InitializeCombos put in the combo.
                 if (cbName.SelectedItem.ToString() != locRM.GetString("strAll"))
                 {
-                    if (dr.Cells[dlName.Name].Value.ToString() != cbName.SelectedItem.ToString())
+                    if (Convert.ToString(dr.Cells[dlName.Name].Value) != cbName.SelectedItem.ToString())
                         dr.Visible = false;
                 }
 

@@ -154,5 +154,29 @@ namespace StickLogPro.Tests
 
             Assert.Equal("Beta", shown);
         }
+
+        [Fact]
+        public void NameFilterPassesANamelessMissionAndAHeaderDoubleClickOpensNothing()
+        {
+            LOG nameless = Mission(LOG.LoggerType.TEMPSTICK, null, new double[] { 4, 5 });
+            nameless.StartDelay = T0.AddDays(60);
+            nameless.SaveB(data);
+            fDataBase f = Open(new fDataBase());
+
+            Assert.Equal("Beta", Filter(f, () => Pick(f, "cbName", "Beta")));
+            // The filter leaves no current row.
+            Call(f, "dgvMissions_CellDoubleClick", null, null);
+        }
+
+        [Fact]
+        public void AFailedLoadIsReported()
+        {
+            // Gamma's XML cannot be moved once converted.
+            Directory.Delete(Path.Combine(data, "Deleted"));
+            bool told = false;
+            WhenShown(d => d.GetType().Name == "MessageBoxForm", d => { told = true; d.Close(); });
+            Open(new fDataBase());
+            Assert.True(told);
+        }
     }
 }
