@@ -305,10 +305,10 @@ namespace StickLogPro
 
         /// <summary>
         /// This only acts when Begin is after End. It warns, resets the pickers to the default
-        /// range and clears any zoom. Reassigning Begin and End changes only the local copies; the
-        /// corrected range reaches other code only through the pickers.
+        /// range and clears any zoom. The corrected range is handed back through Begin and End
+        /// and is also left in the pickers.
         /// </summary>
-        private void checkPeriod (DateTime Begin, DateTime End)
+        private void checkPeriod (ref DateTime Begin, ref DateTime End)
 		{
 			if(Begin > End)
 			{
@@ -653,7 +653,7 @@ namespace StickLogPro
         {
             String TmpStatus = "";
 
-            checkPeriod(Begin, End);
+            checkPeriod(ref Begin, ref End);
 
             lvAnalysis.Items.Clear();
             lvAnalysis.BeginUpdate();
@@ -729,10 +729,10 @@ namespace StickLogPro
 			// --- warning calibrazione scaduta
 			tbWarnings.Clear();
 
-            // More than a month past CalibDate gives the first message; past CalibDate but within
-            // that month gives the second. Only one of the two is shown.
-            if (DateTime.Today > mission.CalibDate.AddMonths(1)) tbWarnings.AppendText(locRM.GetString("strCalibNearExp") + Environment.NewLine);
-			else if (DateTime.Today > mission.CalibDate) tbWarnings.AppendText(locRM.GetString("strCalibExp") + Environment.NewLine);
+            // Past the due date, one year after CalibDate, gives the first message; within the
+            // month before it gives the second. Only one of the two is shown.
+            if (DateTime.Today > mission.CalibDate.AddYears(1)) tbWarnings.AppendText(locRM.GetString("strCalibExp") + Environment.NewLine);
+			else if (DateTime.Today > mission.CalibDate.AddYears(1).AddMonths(-1)) tbWarnings.AppendText(locRM.GetString("strCalibNearExp") + Environment.NewLine);
 
             // Any status other than OK is copied into the warnings box as it is.
             if (mAnalysis.Status != locRM.GetString("strStatusOK"))
@@ -781,8 +781,8 @@ namespace StickLogPro
             dtpStart.Value = Begin;
             dtpStop.Value = End;
             performAnalysis(Begin, End);
-            fillData(Begin, End);
-            fillGraph(Begin, End);
+            fillData(dtpStart.Value, dtpStop.Value);
+            fillGraph(dtpStart.Value, dtpStop.Value);
         }
 
         /// <summary>
@@ -1036,7 +1036,7 @@ namespace StickLogPro
                     String Sentence;
 
                     Sentence = locRM.GetString("strLabelDevicename") + ":" + mission.UnitName;
-                    if (mission.UnitName.Length == 0) Sentence += "-";
+                    if (String.IsNullOrEmpty(mission.UnitName)) Sentence += "-";
                     // Spaces are added after the colon until the line nearly fills the box, so the
                     // value ends flush right.
                     while (graph.MeasureString(Sentence, font).Width < (rectDescription.Width - rowHeigth))
@@ -1409,8 +1409,8 @@ namespace StickLogPro
 
                 //clear text box for new barcode
                 tbBarcode.Text = "";
-                //clear current list and fill with updated items to be saved in the file
-                mission.Objects.Clear();
+                //new list, filled with the updated items to be saved in the file
+                mission.Objects = new List<string>();
                 StringBuilder back = new StringBuilder();
                 foreach (ListViewItem lvi in lvObjects.Items)
                 {
@@ -1511,11 +1511,11 @@ namespace StickLogPro
         private void bExport_Click(object sender, EventArgs e)
         {
             sfdExport.InitialDirectory = Properties.Settings.Default.ExportPath;
-            // A name longer than 16 characters is dropped from the file name and is also cleared
-            // in the mission object.
-            if (mission.UnitName.Length > 16) mission.UnitName = "";
+            // A name longer than 16 characters is dropped from the file name; the mission keeps it.
+            string unitName = mission.UnitName ?? "";
+            if (unitName.Length > 16) unitName = "";
             // hh is the 12-hour clock, so morning and evening starts give the same time part.
-            sfdExport.FileName = mission.SerialNumber + "_" + mission.UnitName + "_" + mission.StartDelay.ToString("dd_MM_yyyy hh_mm");
+            sfdExport.FileName = mission.SerialNumber + "_" + unitName + "_" + mission.StartDelay.ToString("dd_MM_yyyy hh_mm");
             sfdExport.AddExtension = true;
             sfdExport.CheckPathExists = true;
             sfdExport.DefaultExt = "SLK";

@@ -280,6 +280,38 @@ namespace StickLogPro.Tests
         }
 
         [Fact]
+        public void AStartPickedAfterTheStopIsResetAndAnalysedOverTheResetRange()
+        {
+            LOG m = Mission(LOG.LoggerType.TEMPSTICK, "Freezer", new double[] { 1, 3, 4, 5, 6, 9 });
+            fMission f = Open(new fMission(m));
+            bool warned = false;
+            WhenShown(d => d.GetType().Name == "MessageBoxForm", d => { warned = true; d.Close(); });
+
+            Get<DateTimePicker>(f, "dtpStart").Value = T0.AddMinutes(60);
+
+            Assert.True(warned);
+            Assert.Equal(T0, Get<DateTimePicker>(f, "dtpStart").Value);
+            Assert.Equal("01.00 " + TempUnits, Get<ListView>(f, "lvAnalysis").Items[3].SubItems[1].Text);
+        }
+
+        [Fact]
+        public void CalibrationWarnsInTheLastMonthOfItsYearAndOnceTheYearIsOver()
+        {
+            LOG m = Mission(LOG.LoggerType.TEMPSTICK, "Freezer", new double[] { 5, 6, 7 });
+            m.CalibDate = DateTime.Today.AddDays(-5);
+            fMission f = Open(new fMission(m));
+            TextBox warnings = Get<TextBox>(f, "tbWarnings");
+            Assert.Equal("", warnings.Text);
+
+            m.CalibDate = DateTime.Today.AddMonths(-11).AddDays(-5);
+            Call(f, "bEntireMission_Click");
+            Assert.Equal(RM.GetString("strCalibNearExp"), warnings.Text.Trim());
+            m.CalibDate = DateTime.Today.AddYears(-1).AddDays(-1);
+            Call(f, "bEntireMission_Click");
+            Assert.Equal(RM.GetString("strCalibExp"), warnings.Text.Trim());
+        }
+
+        [Fact]
         public void EditedLimitsAndNameAreSavedAndShown()
         {
             LOG m = Mission(LOG.LoggerType.TEMPSTICK, "Freezer", new double[] { 5, 6, 7 });
@@ -326,6 +358,33 @@ namespace StickLogPro.Tests
             Get<TextBox>(f, "tbPostNotes").Text = "Seal intact";
             Call(f, "b_Click");
             Assert.Equal("Seal intact", LOG.LoadB(FileOf(m), RM).PostNotes);
+        }
+
+        [Fact]
+        public void AScanIsSavedOnAMissionWithNoObjectList()
+        {
+            LOG m = Mission(LOG.LoggerType.TEMPSTICK, "Freezer", new double[] { 5, 6, 7 });
+            m.Objects = null;
+            fMission f = Open(new fMission(m));
+            Get<TextBox>(f, "tbBarcode").Text = "LOT-1";
+            Call(f, "tbBarcode_KeyPress", null, new KeyPressEventArgs('\r'));
+            Assert.Equal(new[] { "LOT-1\r2" }, LOG.LoadB(FileOf(m), RM).Objects);
+        }
+
+        [Fact]
+        public void ExportLeavesALongOrMissingNameOutOfTheFileNameAndTheMissionKeepsIt()
+        {
+            LOG m = Mission(LOG.LoggerType.TEMPSTICK, "North cold room 42", new double[] { 5, 6 });
+            fMission f = Open(new fMission(m));
+            AnswerFileDialog(null);
+            Call(f, "bExport_Click");
+            Assert.Equal("North cold room 42", m.UnitName);
+            Assert.Equal(m.SerialNumber + "__02_03_2025 08_00.SLK", Path.GetFileName(Directory.GetFiles(export).Single()));
+
+            m.UnitName = null;
+            AnswerFileDialog("nameless");
+            Call(f, "bExport_Click");
+            Assert.Equal(2, Directory.GetFiles(export).Length);
         }
 
         [Fact]
