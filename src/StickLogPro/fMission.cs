@@ -904,14 +904,14 @@ namespace StickLogPro
 
                 graph.DrawString(field, font, Brushes.Black, sx, sy + sh + (rowHeigth * w));
                 w++;
+                Next++;
 
-                // On overflow the loop exits before Next++, so the row just drawn is counted again
-                // and the next page starts with it.
+                // The loop stops when the next row would pass the bottom margin, and the next page
+                // starts with the row after the one just drawn.
                 if (sy + sh + (rowHeigth * w) > e.MarginBounds.Bottom)
                 {
                     break;
                 }
-                Next++;
             }
             // The page footer shows the logger type and serial number, centred on the full page
             // width.
@@ -996,6 +996,8 @@ namespace StickLogPro
                             graph.DrawImage(image1,
                                             e.MarginBounds.Right - image1.Width * 1.1f,
                                             e.MarginBounds.Top, image1.Width, image1.Height);
+                            image1.Dispose();
+                            image0.Dispose();
                         }
                     }
 
@@ -1221,7 +1223,8 @@ namespace StickLogPro
                     cGraph.Legends[0].Docking = Docking.Bottom;
                     // The chart takes 1/2.2 of the margin height, starting just below the
                     // statistics box.
-                    CreatePrinterFriendlyChart(cGraph).Printing.PrintPaint(graph, new Rectangle(e.MarginBounds.Left, sy2, e.MarginBounds.Width, (int)(e.MarginBounds.Height/2.2)));
+                    using (Chart printChart = CreatePrinterFriendlyChart(cGraph))
+                        printChart.Printing.PrintPaint(graph, new Rectangle(e.MarginBounds.Left, sy2, e.MarginBounds.Width, (int)(e.MarginBounds.Height/2.2)));
                     cGraph.Legends[0].Enabled = false;
                         
                     rectToriginalY = sy2 + (int)(e.MarginBounds.Height / 2.2) + rowHeigth;
@@ -1343,7 +1346,7 @@ namespace StickLogPro
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                MessageBox.Show(ex.Message.ToString());
             }
             Cursor = Cursors.Default;
         }
@@ -1396,6 +1399,7 @@ namespace StickLogPro
                     {
                         lvObjects.Items[lvi.Index].BackColor = Color.GreenYellow;
                         flag = true;
+                        break;
                     }
                 }
 
