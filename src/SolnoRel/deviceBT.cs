@@ -17,18 +17,18 @@ namespace SolnoRel
     /// </summary>
     private class WSA
     {
-      public bool isImplemented;
+      public bool isStarted;
 
       public WSA()
       {
         WSAData wsaData = new WSAData();
         // 514 is 0x0202, which requests Winsock version 2.2.
-        isImplemented = (WSAStartup(514, wsaData) == 0);
+        isStarted = (WSAStartup(514, wsaData) == 0);
       }
 
       ~WSA()
       {
-        if(isImplemented) WSACleanup();
+        if(isStarted) WSACleanup();
       }
     }
 
@@ -92,7 +92,7 @@ namespace SolnoRel
       if(wsa == null) wsa = new WSA();
       // The list is empty whether or not Winsock started, so no Bluetooth devices are ever
       // offered.
-      if(!wsa.isImplemented) return new string[] { };
+      if(!wsa.isStarted) return new string[] { };
       
       return new string[] { };
     }

@@ -39,11 +39,11 @@ namespace SolnoRel
         {
             // Probes COM1 to COM32 by opening each one; ports that are busy or absent throw and
             // are left off the list.
-            const int comTest = 32;
+            const int maxComPort = 32;
             List<string> sPorts = new List<string>();
             sPorts.Clear();
 
-            for (int i = 1; i <= comTest; i++)  // howmany serial ports exist
+            for (int i = 1; i <= maxComPort; i++)  // howmany serial ports exist
             {
                 string sPort = "COM" + i;
                 SerialPort serialPort = new SerialPort(sPort);

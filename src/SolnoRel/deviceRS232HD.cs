@@ -97,7 +97,7 @@ namespace SolnoRel
                 catch (System.IO.IOException)
                 {}
             }
-            while ((uint)(GetTickCount() - t0) <= maxWait);
+            while (GetTickCount() - t0 <= maxWait);
 
             return false;
         }

@@ -78,7 +78,7 @@ namespace SolnoRel
     public void contentWriteBytes(byte[] bytes, uint num, int offset)
     {
       for(uint i = 0; i < num; i++)
-        this.content[offset + i] = ((uint)i < bytes.Length) ? bytes[i] : (byte)0;
+        this.content[offset + i] = (i < bytes.Length) ? bytes[i] : (byte)0;
     }
 
     //
@@ -403,7 +403,7 @@ namespace SolnoRel
           case stWaitDest:
             // The dest check is for 255, the master, so only frames addressed to this host are
             // kept; other frames drop back to waiting for a start.
-            if(b == 255)
+            if(b == packet.MASTER_ID)
             {
               rcvPacket.dest = b;
               rcvState = stWaitSource;

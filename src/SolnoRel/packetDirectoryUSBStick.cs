@@ -51,7 +51,7 @@ namespace SolnoRel
 
         public packetREAD_CONFIGUSBStick()
         {
-            kind = 0x83;
+            kind = packetDirectoryUSBStick.READ_CONFIG;
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace SolnoRel
         /// </summary>
         void checkGet()
         {
-            if (kind != 0x83)
+            if (kind != packetDirectoryUSBStick.READ_CONFIG)
                 throw new errorBADTYPE();
             if (size < SIZE)
                 throw new errorFORMAT();

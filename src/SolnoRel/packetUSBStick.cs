@@ -65,7 +65,7 @@ namespace SolnoRel
       // Writes exactly num bytes and pads with zeros when bytes is shorter, so the field width
       // stays fixed.
       for(uint i = 0; i < num; i++)
-        this.data[offset + i] = ((uint)i < bytes.Length)?bytes[i]:(byte)0;
+        this.data[offset + i] = (i < bytes.Length)?bytes[i]:(byte)0;
     }
 
     //
@@ -422,8 +422,8 @@ namespace SolnoRel
             if(rcvSubState == pkt.size)
             {
               rcvState = stWaitSum;
-              // Kind 135 replies carry no checksum and end as soon as the data is complete.
-              if(pkt.kind == 135)
+              // READ_FIRMWARE replies carry no checksum and end as soon as the data is complete.
+              if(pkt.kind == packetDirectoryUSBStick.READ_FIRMWARE)
               {
                 pkt.copyTo(pkt);
                 return true;

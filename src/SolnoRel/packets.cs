@@ -12,7 +12,7 @@ namespace SolnoRel
 
         public packetSET_SERIAL()
         {
-            type = 0x50;
+            type = packetDirectory.PKT_SET_SERIAL;
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace SolnoRel
         /// </summary>
         void checkGet()
         {
-            if (type != 0x50)
+            if (type != packetDirectory.PKT_SET_SERIAL)
                 throw new errorBADTYPE();
             if (size < SIZE)
                 throw new errorFORMAT();
@@ -33,7 +33,7 @@ namespace SolnoRel
         /// </summary>
         void checkSet()
         {
-            type = 0x50;
+            type = packetDirectory.PKT_SET_SERIAL;
             size = SIZE;
         }
 
@@ -75,7 +75,7 @@ namespace SolnoRel
     {
         public packetERROR()
         {
-            type = 255;
+            type = packetDirectory.PKT_ERROR;
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace SolnoRel
         {
             get
             {
-                if (type != 255)
+                if (type != packetDirectory.PKT_ERROR)
                     throw new errorBADTYPE();
                 if (size < 1)
                     throw new errorFORMAT();
