@@ -165,17 +165,17 @@ namespace StickLogPro
         public byte[] computeChecksum()
         {
             UInt64 s = 0;
-            byte[] bytes, b2;
+            byte[] bytes, savedHash;
 
             BinaryFormatter bf = new BinaryFormatter();
             MemoryStream ms = new MemoryStream();
             // We can not include the hashcode particle
-            b2 = hashCode;
+            savedHash = hashCode;
             hashCode = null;
             bf.Serialize(ms, SerializeToString<Point[]>(ACQ));
             bytes = ms.ToArray();
             for (int i = 0; i < bytes.Length; i++) s += bytes[i];
-            hashCode = b2;
+            hashCode = savedHash;
 
             return BitConverter.GetBytes(s);
         }
@@ -462,7 +462,7 @@ namespace StickLogPro
 
             if (Comm == null) return false;
             // Read intro
-            txPacket.kind = 0x83;
+            txPacket.kind = packetDirectoryUSBStick.READ_CONFIG;
             txPacket.index = 0x00;
             txPacket.size = 0;
 
@@ -515,7 +515,7 @@ namespace StickLogPro
 
             if (Comm == null) return false;
             // Read calibration data
-            txPacket.kind = 0x81;
+            txPacket.kind = packetDirectoryUSBStick.READ_INFO;
             txPacket.index = 0x01;
             txPacket.size = 0;
 
@@ -614,7 +614,7 @@ namespace StickLogPro
             int l = 0;
 
             if (Comm == null) return false;
-            txPacket.kind = 0x84;
+            txPacket.kind = packetDirectoryUSBStick.READ_SENSORS;
             txPacket.index = 0x00;
             txPacket.size = 0;
 
@@ -711,7 +711,7 @@ namespace StickLogPro
             if (Comm == null) return false;
 
             // Get resets and firmware version
-            txPacket.kind = 0x86;
+            txPacket.kind = packetDirectoryUSBStick.READ_RESETS;
             txPacket.index = 0x00;
             txPacket.size = 0;
 
@@ -736,7 +736,7 @@ namespace StickLogPro
                 case LoggerType.TSSECURE:
                     l = 0;
                     // Get firmware version
-                    txPacket.kind = 0x87;
+                    txPacket.kind = packetDirectoryUSBStick.READ_FIRMWARE;
                     txPacket.index = 0x00;
                     txPacket.size = 0;
 
@@ -764,7 +764,7 @@ namespace StickLogPro
                 case LoggerType.TEMPSTICK2:
                     l = 0;
                     // Get firmware version 
-                    txPacket.kind = 0x87;
+                    txPacket.kind = packetDirectoryUSBStick.READ_FIRMWARE;
                     txPacket.index = 0x00;
                     txPacket.size = 0;
 
@@ -803,7 +803,7 @@ namespace StickLogPro
             if (Comm == null) return false;
 
             // PACKET 3 NOTES0
-            txPacket.kind = 0x81;
+            txPacket.kind = packetDirectoryUSBStick.READ_INFO;
             txPacket.index = 0x03;
             txPacket.size = 0;
 
@@ -823,7 +823,7 @@ namespace StickLogPro
             l += j;
 
             // Now read the PACKET 4
-            txPacket.kind = 0x81;
+            txPacket.kind = packetDirectoryUSBStick.READ_INFO;
             txPacket.index = 0x04;
             txPacket.size = 0;
 
@@ -855,7 +855,7 @@ namespace StickLogPro
 
             if (!NotesClosed)
             {
-                txPacket.kind = 0x82;
+                txPacket.kind = packetDirectoryUSBStick.READ_DATA;
                 txPacket.index = 0x01;
                 txPacket.size = 0;
 
@@ -960,13 +960,13 @@ namespace StickLogPro
 
             if (Comm == null)
             {
-                CommStatus = (string)locRM.GetString("NoCommPort");
+                CommStatus = locRM.GetString("NoCommPort");
                 return false;
             }
 
             if (NUMACQ == 0)
             {
-                CommStatus = (string)locRM.GetString("strNoData");
+                CommStatus = locRM.GetString("strNoData");
                 return false;
             }
 
@@ -984,7 +984,7 @@ namespace StickLogPro
 
             for (i = 0; i <= k; i++)
             {
-                txPacket.kind = 0x82;
+                txPacket.kind = packetDirectoryUSBStick.READ_DATA;
                 txPacket.index = (byte)(i + 1);
                 txPacket.size = 0;
 
@@ -1175,7 +1175,7 @@ namespace StickLogPro
                         break;
 
                     default:
-                        CommStatus = (string)locRM.GetString("strUnknownType");
+                        CommStatus = locRM.GetString("strUnknownType");
                         break;
 
                 }
@@ -1197,16 +1197,15 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho = true;
                     }
 
-                    MKTC my2 = new MKTC(ActivationEnergy * 1000);
-                    this.MKT = (Double)my2.Calculate(ACQ);
+                    this.MKT = new MKTC(ActivationEnergy * 1000).Calculate(ACQ);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
-                    if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH)) CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi && ho) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                    CommStatus = locRM.GetString("strStatusOK");
+                    if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH)) CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi && ho) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
                     break;
                 case LoggerType.TEMPSTICK2:
@@ -1216,16 +1215,15 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho = true;
                     }
 
-                    MKTC my3 = new MKTC(ActivationEnergy * 1000);
-                    this.MKT = (Double)my3.Calculate(ACQ);
+                    this.MKT = new MKTC(ActivationEnergy * 1000).Calculate(ACQ);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
-                    if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH)) CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi && ho) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                    CommStatus = locRM.GetString("strStatusOK");
+                    if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH)) CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi && ho) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
 
                     foreach (Point d in ACQ2)
@@ -1234,17 +1232,16 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho2 = true;
                     }
 
-                    MKTC my4 = new MKTC(ActivationEnergy * 1000);
-                    this.MKT2 = (Double)my4.Calculate(ACQ2);
+                    this.MKT2 = new MKTC(ActivationEnergy * 1000).Calculate(ACQ2);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
+                    CommStatus = locRM.GetString("strStatusOK");
                     if (!Double.IsNaN(MKT2))
-                        if ((MKT2 > THTHRESH) || (MKT2 < TLTHRESH)) CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi2 && ho2) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                        if ((MKT2 > THTHRESH) || (MKT2 < TLTHRESH)) CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi2 && ho2) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi2) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho2) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi2) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho2) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
 
                     break;
@@ -1255,17 +1252,16 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho = true;
                     }
 
-                    MKTC my = new MKTC(ActivationEnergy * 1000);
-                    this.MKT = (Double)my.Calculate(ACQ);
+                    this.MKT = new MKTC(ActivationEnergy * 1000).Calculate(ACQ);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
+                    CommStatus = locRM.GetString("strStatusOK");
                     if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH))
-                            CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi && ho) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                            CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi && ho) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
 
                     break;
@@ -1283,7 +1279,7 @@ namespace StickLogPro
             if (Comm == null) return false;
             // Control Tempstick
             // First read the control block
-            txPacket.kind = 0x83;
+            txPacket.kind = packetDirectoryUSBStick.READ_CONFIG;
             txPacket.index = 0x00;
             txPacket.size = 0;
 
@@ -1304,7 +1300,7 @@ namespace StickLogPro
             // Set the stop acquisition bit in Status0
             txPacket.data[0x0D] = 0x80;
 
-            txPacket.kind = 0x00;
+            txPacket.kind = packetDirectoryUSBStick.WRITE_CONFIG;
             txPacket.index = 0x00;
             txPacket.size = 26;
 
@@ -1330,13 +1326,12 @@ namespace StickLogPro
         {
             if (Comm == null) return false;
             byte[] m1;
-            packetUSBStick p = new packetUSBStick();
             packetUSBStick pin = new packetUSBStick();
 
             ProgressBar.Value = 0; ProgressBar.Refresh();
 
             // Format
-            pin.kind = 0x02; // Unique key
+            pin.kind = packetDirectoryUSBStick.ERASE_INFOS; // Unique key
             pin.index = 0x02; // Cross
             pin.size = 0;
             try
@@ -1351,7 +1346,7 @@ namespace StickLogPro
             ProgressBar.Value = 10; ProgressBar.Refresh();
 
             // Delete
-            pin.kind = 0x03;
+            pin.kind = packetDirectoryUSBStick.ERASE_FLASH;
             pin.index = 0x00;
             pin.size = 0;
             try
@@ -1398,7 +1393,7 @@ namespace StickLogPro
             }
             i += encoding.GetBytes(UnitName, 0, UnitName.Length, buffer, i);
             buffer[i] = 2; i++;
-            int s2 = i; // Last character from the Tempstick Name
+            int nameEnd = i; // Last character from the Tempstick Name
             // Send the first 128 bytes
             while (i < 128) buffer[i++] = 0;
             // Send 128 notes2 BYTES
@@ -1407,7 +1402,7 @@ namespace StickLogPro
             buffer[383] = 0;
 
             // Send the first 64 BYTES
-            pin.kind = 1;
+            pin.kind = packetDirectoryUSBStick.WRITE_INFO;
             pin.index = 3;
             pin.size = 64;
             for (int j = 0; j < 64; j++) pin.data[j] = buffer[j];
@@ -1423,7 +1418,7 @@ namespace StickLogPro
             ProgressBar.Value = 70; ProgressBar.Refresh();
 
             // Second block
-            pin.kind = 1;
+            pin.kind = packetDirectoryUSBStick.WRITE_INFO;
             pin.index = 4;
             pin.size = 64;
             for (int j = 0; j < 64; j++) pin.data[j] = buffer[j + 64];
@@ -1438,11 +1433,11 @@ namespace StickLogPro
             }
             ProgressBar.Value = 80; ProgressBar.Refresh();
 
-            if (s2 > 128)
+            if (nameEnd > 128)
             {
                 for (pin.index = 1; pin.index <= 4; pin.index++)
                 {
-                    pin.kind = 4;
+                    pin.kind = packetDirectoryUSBStick.WRITE_FLASH;
                     pin.size = 64;
                     for (int j = 0; j < 64; j++) pin.data[j] = buffer[j + 128 + (pin.index - 1) * 64];
 
@@ -1460,7 +1455,7 @@ namespace StickLogPro
             }
             ProgressBar.Value = 90; ProgressBar.Refresh();
 
-            pin.kind = 0x00;
+            pin.kind = packetDirectoryUSBStick.WRITE_CONFIG;
             pin.index = 0x00;
             pin.size = 26;
 
@@ -1529,10 +1524,9 @@ namespace StickLogPro
             if (Comm == null) return false;
             byte[] m;
             packetUSBStick pin = new packetUSBStick();
-            packetUSBStick p = new packetUSBStick();
 
             // Erase before sorting
-            pin.kind = 0x02;
+            pin.kind = packetDirectoryUSBStick.ERASE_INFOS;
             pin.index = 0x01;
             pin.size = 0;
             try
@@ -1594,7 +1588,7 @@ namespace StickLogPro
             buffer[33] = m[3];
 
             // Send this packet
-            pin.kind = 0x01;
+            pin.kind = packetDirectoryUSBStick.WRITE_INFO;
             pin.index = 0x01;
             pin.size = 64;
             for (int i = 0; i < 64; i++) pin.data[i] = buffer[i];
@@ -1708,7 +1702,7 @@ namespace StickLogPro
             // Header plus data
             for (i = 0; i < 9; i++)
             {
-                idata.type = 16;
+                idata.type = packetDirectory.PKT_MEM_READ;
                 idata.sequence = (ushort)(0x100 + 9 * Index + i);
                 idata.size = 0;
 
@@ -2075,17 +2069,16 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho = true;
                     }
 
-                    MKTC my2 = new MKTC(ActivationEnergy * 1000);
-                    this.MKT = (Double)my2.Calculate(ACQ);
+                    this.MKT = new MKTC(ActivationEnergy * 1000).Calculate(ACQ);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
+                    CommStatus = locRM.GetString("strStatusOK");
                     if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH))
-                            CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi && ho) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                            CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi && ho) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
                     break;
                 case LoggerType.TEMPSTICK2:
@@ -2096,17 +2089,16 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho = true;
                     }
 
-                    MKTC my3 = new MKTC(ActivationEnergy * 1000);
-                    this.MKT = (Double)my3.Calculate(ACQ);
+                    this.MKT = new MKTC(ActivationEnergy * 1000).Calculate(ACQ);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
+                    CommStatus = locRM.GetString("strStatusOK");
                     if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH))
-                            CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi && ho) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                            CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi && ho) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
 
                     foreach (Point d in ACQ2)
@@ -2116,17 +2108,16 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho2 = true;
                     }
 
-                    MKTC my4 = new MKTC(ActivationEnergy * 1000);
-                    this.MKT2 = (Double)my4.Calculate(ACQ2);
+                    this.MKT2 = new MKTC(ActivationEnergy * 1000).Calculate(ACQ2);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
+                    CommStatus = locRM.GetString("strStatusOK");
                     if (!Double.IsNaN(MKT2)) if ((MKT2 > THTHRESH) || (MKT2 < TLTHRESH))
-                            CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi2 && ho2) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                            CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi2 && ho2) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi2) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho2) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi2) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho2) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
                     break;
                 case LoggerType.HUMISTICK:
@@ -2136,17 +2127,16 @@ namespace StickLogPro
                         if (d.Value < AbsoluteMinimum) ho = true;
                     }
 
-                    MKTC my = new MKTC(ActivationEnergy * 1000);
-                    this.MKT = (Double)my.Calculate(ACQ);
+                    this.MKT = new MKTC(ActivationEnergy * 1000).Calculate(ACQ);
 
-                    CommStatus = (string)locRM.GetString("strStatusOK");
+                    CommStatus = locRM.GetString("strStatusOK");
                     if (!Double.IsNaN(MKT)) if ((MKT > THTHRESH) || (MKT < TLTHRESH))
-                            CommStatus = (string)locRM.GetString("strStatusMKT");
-                    if (hi && ho) CommStatus = (string)locRM.GetString("strStatusOutRange");
+                            CommStatus = locRM.GetString("strStatusMKT");
+                    if (hi && ho) CommStatus = locRM.GetString("strStatusOutRange");
                     else
                     {
-                        if (hi) CommStatus = (string)locRM.GetString("strStatusOverAbsMax");
-                        if (ho) CommStatus = (string)locRM.GetString("strStatusBelowAbsMin");
+                        if (hi) CommStatus = locRM.GetString("strStatusOverAbsMax");
+                        if (ho) CommStatus = locRM.GetString("strStatusBelowAbsMin");
                     }
 
                     break;
@@ -2171,7 +2161,7 @@ namespace StickLogPro
                 Double R = DH / 8.3144;
                 Double N = 0;
                 int idx;
-                Double med, MKT = 0;
+                Double sum, MKT = 0;
 
                 // Terms filling
                 // Up to -40 included
@@ -2185,15 +2175,15 @@ namespace StickLogPro
                         else if (d.Value > 80) idx = 12;
                         else idx = (int)(4 + Math.Round(d.Value / 10));
 
-                        Terms[idx] += Math.Exp(-R / ((Double)d.Value + 273.15));
+                        Terms[idx] += Math.Exp(-R / (d.Value + 273.15));
                         N++;
                     }
 
-                    med = 0;
-                    foreach (Double l in Terms) med += l;
+                    sum = 0;
+                    foreach (Double l in Terms) sum += l;
                     if (N > 0)
                     {
-                        MKT = R / (-Math.Log((Double)med / N));
+                        MKT = R / (-Math.Log(sum / N));
                     }
                 }
                 catch (Exception)
@@ -2210,7 +2200,7 @@ namespace StickLogPro
                 Double R = DH / 8.3144;
                 Double N = 0;
                 int idx;
-                Double med, MKT = 0;
+                Double sum, MKT = 0;
 
                 // Terms filling
                 // Up to -40 included
@@ -2224,15 +2214,15 @@ namespace StickLogPro
                         else if (d.Value > 80) idx = 12;
                         else idx = (int)(4 + Math.Round(d.Value / 10));
 
-                        Terms[idx] += Math.Exp(-R / ((Double)d.Value + 273.15));
+                        Terms[idx] += Math.Exp(-R / (d.Value + 273.15));
                         N++;
                     }
 
-                    med = 0;
-                    foreach (Double l in Terms) med += l;
+                    sum = 0;
+                    foreach (Double l in Terms) sum += l;
                     if (N > 0)
                     {
-                        MKT = R / (-Math.Log((Double)med / N));
+                        MKT = R / (-Math.Log(sum / N));
                     }
                 }
                 catch (Exception)

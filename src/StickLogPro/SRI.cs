@@ -203,38 +203,38 @@ namespace StickLogPro
 
 				Name = p.Sender.ToCharArray();
 				for (int j = 0; j < Name.Length; j++) ibuf[pos + j] = (byte)Name[j];
-				ibuf[pos + Name.Length] = (byte)0x01;
+				ibuf[pos + Name.Length] = 0x01;
 				pos += Name.Length + 1;
 
 				// Receiver
 
 				Name = p.Receiver.ToCharArray();
 				for (int j = 0; j < Name.Length; j++) ibuf[pos + j] = (byte)Name[j];
-				ibuf[pos + Name.Length] = (byte)0x01;
+				ibuf[pos + Name.Length] = 0x01;
 				pos += Name.Length + 1;
 
 				// Operator
 
 				Name = p.Operator.ToCharArray();
 				for (int j = 0; j < Name.Length; j++) ibuf[pos + j] = (byte)Name[j];
-				ibuf[pos + Name.Length] = (byte)0x01;
+				ibuf[pos + Name.Length] = 0x01;
 				pos += Name.Length + 1;
 
 				// Accuracy
 
-				ibuf[pos++] = (byte)0x01;
+				ibuf[pos++] = 0x01;
 
 				// Correlation
 
-				ibuf[pos++] = (byte)0x01;
+				ibuf[pos++] = 0x01;
 
 				// Precision
 
-				ibuf[pos++] = (byte)0x02;
+				ibuf[pos++] = 0x02;
 
 				// NLOG
 
-				ibuf[pos] = (byte)0x00;
+				ibuf[pos] = 0x00;
 
 				packet Tp = new packet();
 				packet Rp = new packet();
@@ -252,7 +252,7 @@ namespace StickLogPro
 							case 1: Tp.type = (byte)packetType.PROFRAW_1; break;
 							case 2: Tp.type = (byte)packetType.PROFRAW_2; break;
 						}
-						Tp.sequence = (ushort)((ushort)0x10 + t / 3 + i * 2);
+						Tp.sequence = (ushort)(0x10 + t / 3 + i * 2);
 						Tp.size = 0xB0;
 						for (int j = 0; j < 176; j++) Tp.content[j] = ibuf[176 * t + j];
 						Comm.exchangePacket(Tp, Rp, 5000);
@@ -305,7 +305,7 @@ namespace StickLogPro
 			try
 			{
 				// exchange packet
-				tpkinf.connect = (byte)0x00;
+				tpkinf.connect = 0x00;
 				tpkinf.size = 0x01;
 				Comm.exchangePacket(tpkinf, rpkinf, 2000);
 
@@ -393,12 +393,12 @@ namespace StickLogPro
 				if (Status == STATUS.SEEKING)
 				{
 					// prepare
-					tpkinf.connect = (byte)0xFF;
-					tpkinf.size = (byte)0x01;
+					tpkinf.connect = 0xFF;
+					tpkinf.size = 0x01;
 				}
 				else
 				{
-					tpkinf.size = (byte)0x00;
+					tpkinf.size = 0x00;
 				}
 
 				// exchange packet
@@ -418,7 +418,7 @@ namespace StickLogPro
 
 			// store stick clock
 			TimeZone localZone = TimeZone.CurrentTimeZone;
-			Clock = localZone.ToLocalTime(new DateTime(2000, 1, 1).AddSeconds((double)rpkinf.dateTime));
+			Clock = localZone.ToLocalTime(new DateTime(2000, 1, 1).AddSeconds(rpkinf.dateTime));
 			UnitAdr = rpkinf.unitAdr;
 			UnitName = "";
 			for (int i = 0; i < 16; i++)
@@ -436,7 +436,7 @@ namespace StickLogPro
 			packet PS = new packet();
 			PC.dest = 0x00;
 			PC.source = 0xff;
-			PC.type = 0x20;         // packetType.GET_INFO
+			PC.type = packetDirectory.PKT_MEM2_READ;   // name and permissions
 			PC.size = 128;        // set length
 			PC.sequence = 0x01;
 			try
@@ -457,13 +457,13 @@ namespace StickLogPro
 				if (PS.content[i] == 0xFF) break;
 				UnitName += Convert.ToChar(PS.content[i]).ToString();
 			}
-			ushort cc = Convert.ToUInt16(PS.content[17]);
-			cc <<= 8;
-			cc += Convert.ToUInt16(PS.content[16]);
-			SRICanStart = Convert.ToBoolean(cc & 0x0001);
-			SRICanRead = Convert.ToBoolean(cc & 0x0002);
-			SRICanBrowse = Convert.ToBoolean(cc & 0x0004);
-			SRICanSetDate = Convert.ToBoolean(cc & 0x0008);
+			ushort permissions = Convert.ToUInt16(PS.content[17]);
+			permissions <<= 8;
+			permissions += Convert.ToUInt16(PS.content[16]);
+			SRICanStart = Convert.ToBoolean(permissions & 0x0001);
+			SRICanRead = Convert.ToBoolean(permissions & 0x0002);
+			SRICanBrowse = Convert.ToBoolean(permissions & 0x0004);
+			SRICanSetDate = Convert.ToBoolean(permissions & 0x0008);
 
 			if (Status == STATUS.CONNECTING) Status = STATUS.KEEPALIVE;
 
@@ -479,13 +479,13 @@ namespace StickLogPro
 
 			PC.dest = 0x00;
 			PC.source = 0xff;
-			PC.type = 0x21;   // setid packetType.SET_ID
+			PC.type = packetDirectory.PKT_MEM2_WRITE;   // set name and permissions
 			PC.size = 128;    // length
 			PC.sequence = 0x01;
 
 			for (int i = 0; i < 128; i++)
 			{
-				PC.content[i] = (byte)0xff;
+				PC.content[i] = 0xff;
 			}
 
 			// use ASCII encoding to do the copy of bytes
@@ -502,7 +502,7 @@ namespace StickLogPro
 
 			while (offset < 16)
 			{
-				PC.content[offset] = (byte)0x00;
+				PC.content[offset] = 0x00;
 				offset++;
 			}
 
