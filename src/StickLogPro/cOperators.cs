@@ -50,35 +50,35 @@ namespace StickLogPro
         /// </summary>
         public static cOperators Load(string File)
         {
-            cOperators Profile = new cOperators();
+            cOperators operators = new cOperators();
             try
             {
 
                 ObjectXMLSerializer MXmlS = new ObjectXMLSerializer();
                 // The fresh instance passed in gives the type to deserialize into.
-                Profile = (cOperators)MXmlS.Load(new cOperators(), File);
+                operators = (cOperators)MXmlS.Load(new cOperators(), File);
             }
             catch (Exception Ex)
             {
                 Console.WriteLine(Ex.Message);
                 return new cOperators();
             }
-            return Profile;
+            return operators;
         }
 
         /// <summary>
         /// Replaces everything in the combo box with the operator names in list order.
         /// </summary>
-        public void fillComboBox(ComboBox cbRecv)
+        public void fillComboBox(ComboBox cbOperator)
         {
             try
             {
-                if (cbRecv != null)
+                if (cbOperator != null)
                 {
-                    cbRecv.Items.Clear();
-                    foreach (string receiver in Operators)
+                    cbOperator.Items.Clear();
+                    foreach (string name in Operators)
                     {
-                        cbRecv.Items.Add(receiver);
+                        cbOperator.Items.Add(name);
                     }
                 }
             }

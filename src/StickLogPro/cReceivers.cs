@@ -46,19 +46,19 @@ namespace StickLogPro
         /// </summary>
         public static cReceivers Load(string File)
         {
-            cReceivers Profile = new cReceivers();
+            cReceivers receivers = new cReceivers();
             try
             {
 
                 ObjectXMLSerializer MXmlS = new ObjectXMLSerializer();
-                Profile = (cReceivers)MXmlS.Load(new cReceivers(), File);
+                receivers = (cReceivers)MXmlS.Load(new cReceivers(), File);
             }
             catch (Exception Ex)
             {
                 Console.WriteLine(Ex.Message);
                 return new cReceivers();
             }
-            return Profile;
+            return receivers;
         }
 
         /// <summary>
