@@ -76,7 +76,6 @@ namespace StickLogPro
                 tmpMission.convertxml2bin(locRM);
                 dsMissions = LOG.loadMissionsB(locRM);
 
-                DataGridViewRow row = new DataGridViewRow();
                 int counter = 0;
 
                 foreach (LOG m in dsMissions)

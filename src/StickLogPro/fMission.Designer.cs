@@ -224,7 +224,7 @@ namespace StickLogPro
 			this.dtpStop.ShowUpDown = true;
 			this.ttHint.SetToolTip(this.dtpStop, resources.GetString("dtpStop.ToolTip"));
 			this.dtpStop.Value = new System.DateTime(2011, 4, 5, 17, 20, 0, 0);
-			this.dtpStop.ValueChanged += new System.EventHandler(this.dtpStart_Validated);
+			this.dtpStop.ValueChanged += new System.EventHandler(this.dtpRange_ValueChanged);
 			// 
 			// lStop
 			// 
@@ -248,7 +248,7 @@ namespace StickLogPro
 			this.dtpStart.Name = "dtpStart";
 			this.dtpStart.ShowUpDown = true;
 			this.ttHint.SetToolTip(this.dtpStart, resources.GetString("dtpStart.ToolTip"));
-			this.dtpStart.ValueChanged += new System.EventHandler(this.dtpStart_Validated);
+			this.dtpStart.ValueChanged += new System.EventHandler(this.dtpRange_ValueChanged);
 			// 
 			// lStartAt
 			// 
@@ -1013,7 +1013,7 @@ namespace StickLogPro
 			resources.ApplyResources(this.lHumiMax, "lHumiMax");
 			this.lHumiMax.Name = "lHumiMax";
 			this.ttHint.SetToolTip(this.lHumiMax, resources.GetString("lHumiMax.ToolTip"));
-			this.lHumiMax.Click += new System.EventHandler(this.label3_Click);
+			this.lHumiMax.Click += new System.EventHandler(this.lHumiMax_Click);
 			// 
 			// lHumiMin
 			// 

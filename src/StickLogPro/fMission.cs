@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Globalization;
 using System.Text;
 using System.Resources;
 using System.Reflection;
@@ -175,8 +174,8 @@ namespace StickLogPro
 
             String[] _obj = new String[]{""};
             byte flag = 0;
-            DateTime firstMission;
-            DateTime lastMission;
+            DateTime rangeStart;
+            DateTime rangeEnd;
 
 
                 ListViewItem lvi = new ListViewItem();
@@ -210,21 +209,21 @@ namespace StickLogPro
 
             tbFirmVers.Text = mission.FirmwareVersion;
 
-            firstMission = DateTime.Now;
-            lastMission = DateTime.Now;
+            rangeStart = DateTime.Now;
+            rangeEnd = DateTime.Now;
 
             if (mission.CriteriaEnabled)
             {
-                firstMission = mission.StartDelay.AddMinutes(mission.mins2IgnoreStart);
+                rangeStart = mission.StartDelay.AddMinutes(mission.mins2IgnoreStart);
                 // With criteria enabled, the analysed range drops mins2IgnoreStart at the front
                 // and mins2IgnoreStop at the end. Example: 10-minute interval, 145 readings, 30
                 // and 60 minutes ignored gives start+30 min to start+1380 min.
-                lastMission = mission.StartDelay.AddMinutes((mission.NUMACQ - 1) * mission.AcqInterval - mission.mins2IgnoreStop);
+                rangeEnd = mission.StartDelay.AddMinutes((mission.NUMACQ - 1) * mission.AcqInterval - mission.mins2IgnoreStop);
             }
             else
             {
-                firstMission = mission.StartDelay;
-                lastMission = mission.StartDelay.AddMinutes((mission.NUMACQ - 1) * mission.AcqInterval);
+                rangeStart = mission.StartDelay;
+                rangeEnd = mission.StartDelay.AddMinutes((mission.NUMACQ - 1) * mission.AcqInterval);
             }
 
             lvThresholds.Clear();
@@ -281,7 +280,7 @@ namespace StickLogPro
 
 			// If the ignore windows are longer than the mission, the range collapses to one
 			// instant instead of running backwards.
-			if(firstMission > lastMission) lastMission = firstMission;
+			if(rangeStart > rangeEnd) rangeEnd = rangeStart;
 
             tbPostNotes.Text = mission.PostNotes;
             // Event handling on the pickers stays off while they are loaded. Each assignment below
@@ -292,14 +291,14 @@ namespace StickLogPro
             // The stop picker is set to now before the start picker is loaded, so it does not sit
             // on an older value while the start moves.
             dtpStop.Value = DateTime.Now;
-            dtpStart.Value = firstMission;
-            dtpStop.Value = lastMission;
-            performAnalysis(firstMission, lastMission);
+            dtpStart.Value = rangeStart;
+            dtpStop.Value = rangeEnd;
+            performAnalysis(rangeStart, rangeEnd);
             disableEvent = false;
             //prepare table
-            fillData(firstMission, lastMission);
+            fillData(rangeStart, rangeEnd);
 			//prepare graph
-			fillGraph(firstMission, lastMission);
+			fillGraph(rangeStart, rangeEnd);
             tFlasher.Enabled = true;
         }
 
@@ -463,8 +462,8 @@ namespace StickLogPro
                 if (mission.UnitType == LOG.LoggerType.HUMISTICK)
                 {
                     Double temperature;
-                    Double srtemp;
-                    Double drtemp, hi;
+                    Double tempF;
+                    Double dewPoint, hi;
 
                     foreach (Data.Point pt in mission.ACQ2)
                     {
@@ -489,19 +488,18 @@ namespace StickLogPro
                                 // gives ln(0.5) = -0.693 and 17.62*25/268.12 = 1.643, so the sum
                                 // is 0.950, and 243.12*0.950/(17.62-0.950) comes to about 13.9 °C.
                                 // RH = 0 gives log of zero, which is negative infinity.
-                                drtemp = (Math.Log(pt.Value / 100.0) + (17.62 * temperature) / (243.12 + temperature));
-                                drtemp = (243.12 * drtemp) / (17.62 - drtemp);
+                                dewPoint = (Math.Log(pt.Value / 100.0) + (17.62 * temperature) / (243.12 + temperature));
+                                dewPoint = (243.12 * dewPoint) / (17.62 - dewPoint);
 
-                                cGraph.Series[locRM.GetString("strDewPoint")].Points.AddXY(pt.When, drtemp);
+                                cGraph.Series[locRM.GetString("strDewPoint")].Points.AddXY(pt.When, dewPoint);
 
                                 //calculate heat index
-                                srtemp = temperature * 1.8 + 32;
+                                tempF = temperature * 1.8 + 32;
                                 // Heat index regression in °F, so the temperature is converted to
                                 // °F above and the result is converted back to °C on the next
                                 // line.
-                                hi = -42.379 + 2.04901523 * srtemp + 10.1433127 * pt.Value - 0.22475541 * srtemp * pt.Value - 0.00683783 * srtemp * srtemp - 0.05481717 * pt.Value * pt.Value + 0.00122874 * srtemp * srtemp * pt.Value + 0.00085282 * srtemp * pt.Value * pt.Value - 0.00000199 * srtemp * srtemp * pt.Value * pt.Value;
-                                srtemp = (hi - 32) * (5.0 / 9.0);
-                                hi = srtemp;
+                                hi = -42.379 + 2.04901523 * tempF + 10.1433127 * pt.Value - 0.22475541 * tempF * pt.Value - 0.00683783 * tempF * tempF - 0.05481717 * pt.Value * pt.Value + 0.00122874 * tempF * tempF * pt.Value + 0.00085282 * tempF * pt.Value * pt.Value - 0.00000199 * tempF * tempF * pt.Value * pt.Value;
+                                hi = (hi - 32) * (5.0 / 9.0);
 
                                 cGraph.Series[locRM.GetString("strHeatIndex")].Points.AddXY(pt.When, hi);
                             }
@@ -518,7 +516,7 @@ namespace StickLogPro
         	}
             catch (Exception e)
             {
-                MessageBox.Show(e.Message.ToString());
+                MessageBox.Show(e.Message);
             }
 		}
 
@@ -626,11 +624,10 @@ namespace StickLogPro
 
                             //calculate heat index
                             temperature = pt.Value * 1.8 + 32;
-                            // Heat index regression in °F. temperature holds °F at this point and
-                            // is reused for the conversion back to °C.
+                            // Heat index regression in °F. temperature holds °F at this point, and
+                            // the result is converted back to °C on the next line.
                             double hi = -42.379 + 2.04901523 * temperature + 10.1433127 * pt2.Value - 0.22475541 * temperature * pt2.Value - 0.00683783 * temperature * temperature - 0.05481717 * pt2.Value * pt2.Value + 0.00122874 * temperature * temperature * pt2.Value + 0.00085282 * temperature * pt2.Value * pt2.Value - 0.00000199 * temperature * temperature * pt2.Value * pt2.Value; 
-                            temperature = (hi - 32) * (5.0 / 9.0);
-                            hi = temperature;
+                            hi = (hi - 32) * (5.0 / 9.0);
 
                             lvi.SubItems.Add(hi.ToString("#00.0"));
 
@@ -644,7 +641,7 @@ namespace StickLogPro
             }
             catch (Exception e)
             {
-                MessageBox.Show(e.Message.ToString());
+                MessageBox.Show(e.Message);
             }
 
 		}
@@ -695,28 +692,28 @@ namespace StickLogPro
                 // The lvAnalysis row positions are fixed: 0 result, 1 temperature header, 2 MKT, 3
                 // min, 4 max, 5 average, 6 second-channel header, 7 to 9 second-channel min, max
                 // and average. The print page reads values back by these same indices.
-                lvAnalysis.Items[2].SubItems.Add(mAnalysis.MKT.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
+                lvAnalysis.Items[MKT].SubItems.Add(mAnalysis.MKT.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
             }
             else
             {
                 lvAnalysis.Items[0].SubItems.Add("--");
-                lvAnalysis.Items[2].SubItems.Add("--");
+                lvAnalysis.Items[MKT].SubItems.Add("--");
             }
-            lvAnalysis.Items[3].SubItems.Add(mAnalysis.Min.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
-            lvAnalysis.Items[4].SubItems.Add(mAnalysis.Max.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
-            lvAnalysis.Items[5].SubItems.Add(mAnalysis.Avg.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
+            lvAnalysis.Items[TMin].SubItems.Add(mAnalysis.Min.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
+            lvAnalysis.Items[TMax].SubItems.Add(mAnalysis.Max.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
+            lvAnalysis.Items[TAvr].SubItems.Add(mAnalysis.Avg.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
 
 			if(mission.UnitType == LOG.LoggerType.HUMISTICK)
 			{
-				lvAnalysis.Items[7].SubItems.Add(mAnalysis.Min2.Value.ToString("00.00") + Properties.Settings.Default.HumiUnits);
-				lvAnalysis.Items[8].SubItems.Add(mAnalysis.Max2.Value.ToString("00.00") + Properties.Settings.Default.HumiUnits);
-				lvAnalysis.Items[9].SubItems.Add(mAnalysis.Avg2.ToString("00.00") + Properties.Settings.Default.HumiUnits);
+				lvAnalysis.Items[Min2].SubItems.Add(mAnalysis.Min2.Value.ToString("00.00") + Properties.Settings.Default.HumiUnits);
+				lvAnalysis.Items[Max2].SubItems.Add(mAnalysis.Max2.Value.ToString("00.00") + Properties.Settings.Default.HumiUnits);
+				lvAnalysis.Items[Avr2].SubItems.Add(mAnalysis.Avg2.ToString("00.00") + Properties.Settings.Default.HumiUnits);
 			}
 			else if(mission.UnitType == LOG.LoggerType.TEMPSTICK2)
 			{
-				lvAnalysis.Items[7].SubItems.Add(mAnalysis.Min2.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
-				lvAnalysis.Items[8].SubItems.Add(mAnalysis.Max2.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
-				lvAnalysis.Items[9].SubItems.Add(mAnalysis.Avg2.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
+				lvAnalysis.Items[Min2].SubItems.Add(mAnalysis.Min2.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
+				lvAnalysis.Items[Max2].SubItems.Add(mAnalysis.Max2.Value.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
+				lvAnalysis.Items[Avr2].SubItems.Add(mAnalysis.Avg2.ToString("00.00") + " " + Properties.Settings.Default.TempUnits);
 			}
 
             lvAnalysis.Items[0].Font = new Font(lvAnalysis.Items[0].Font, lvAnalysis.Items[0].Font.Style | FontStyle.Bold);
@@ -753,8 +750,8 @@ namespace StickLogPro
             {
                 // The round trip through Encoding.Default turns characters outside the system ANSI
                 // code page into substitutes before the text is saved.
-                Byte[] utf8 = Encoding.Default.GetBytes(tbPostNotes.Text);
-                mission.PostNotes = Encoding.Default.GetString(utf8);
+                Byte[] ansiBytes = Encoding.Default.GetBytes(tbPostNotes.Text);
+                mission.PostNotes = Encoding.Default.GetString(ansiBytes);
                 mission.SaveB(Properties.Settings.Default.DataPath);
             }
 
@@ -789,7 +786,7 @@ namespace StickLogPro
         /// Wired to ValueChanged on both pickers, so every change of start or stop recomputes
         /// everything unless disableEvent is set.
         /// </summary>
-        private void dtpStart_Validated(object sender, EventArgs e)
+        private void dtpRange_ValueChanged(object sender, EventArgs e)
         {
             if (disableEvent)    return;
 
@@ -930,8 +927,8 @@ namespace StickLogPro
             float nPercentW = 0;
             float nPercentH = 0;
 
-            nPercentW = ((float)size.Width / (float)sourceWidth);
-            nPercentH = ((float)size.Height / (float)sourceHeight);
+            nPercentW = ((float)size.Width / sourceWidth);
+            nPercentH = ((float)size.Height / sourceHeight);
 
             // The smaller ratio is used so the aspect ratio is kept. Example: 200x100 into 96x96
             // gives 0.48, so 96x48.
@@ -944,13 +941,13 @@ namespace StickLogPro
             int destHeight = (int)(sourceHeight * nPercent);
 
             Bitmap b = new Bitmap(destWidth, destHeight);
-            Graphics g = Graphics.FromImage((Image)b);
+            Graphics g = Graphics.FromImage(b);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
 
             g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
             g.Dispose();
 
-            return (Image)b;
+            return b;
         }
         /* METHOD DRAWS PRINT PAGE**************************************************** */
         private void printDocument_PrintPage(object sender, PrintPageEventArgs e)
@@ -1162,7 +1159,7 @@ namespace StickLogPro
 
                     if (mission.CriteriaEnabled)
                     {
-                        Sentence = lvAnalysis.Items[2].Text + ":" + lvAnalysis.Items[2].SubItems[1].Text;
+                        Sentence = lvAnalysis.Items[MKT].Text + ":" + lvAnalysis.Items[MKT].SubItems[1].Text;
                         while (graph.MeasureString(Sentence, font).Width < (rectDescriptionco.Width / 2 - rowHeigth))
                             Sentence = Sentence.Insert(Sentence.IndexOf(":") + 1, " ");
 
@@ -1172,19 +1169,19 @@ namespace StickLogPro
 
                     int yCo = (int)rectToriginalY;
 
-                    Sentence = lvAnalysis.Items[3].Text + ":" + lvAnalysis.Items[3].SubItems[1].Text;
+                    Sentence = lvAnalysis.Items[TMin].Text + ":" + lvAnalysis.Items[TMin].SubItems[1].Text;
                     while (graph.MeasureString(Sentence, font).Width < (rectDescriptionco.Width / 2 - rowHeigth))
                         Sentence = Sentence.Insert(Sentence.IndexOf(":") + 1, " ");
 
                     graph.DrawString(Sentence, font, Brushes.Black, rectDescriptionco.Left, rectToriginalY);
                     rectToriginalY += rowHeigth * 3;
-                    Sentence = lvAnalysis.Items[4].Text + ":" + lvAnalysis.Items[4].SubItems[1].Text;
+                    Sentence = lvAnalysis.Items[TMax].Text + ":" + lvAnalysis.Items[TMax].SubItems[1].Text;
                     while (graph.MeasureString(Sentence, font).Width < (rectDescriptionco.Width / 2 - rowHeigth))
                         Sentence = Sentence.Insert(Sentence.IndexOf(":") + 1, " ");
 
                     graph.DrawString(Sentence, font, Brushes.Black, rectDescriptionco.Left, rectToriginalY);
                     rectToriginalY += rowHeigth * 3;
-                    Sentence = lvAnalysis.Items[5].Text + ":" + lvAnalysis.Items[5].SubItems[1].Text;
+                    Sentence = lvAnalysis.Items[TAvr].Text + ":" + lvAnalysis.Items[TAvr].SubItems[1].Text;
                     while (graph.MeasureString(Sentence, font).Width < (rectDescriptionco.Width / 2 - rowHeigth))
                         Sentence = Sentence.Insert(Sentence.IndexOf(":") + 1, " ");
 
@@ -1196,19 +1193,19 @@ namespace StickLogPro
                         // on the same line as the first-channel minimum.
                         rectToriginalY = yCo;
 
-                        Sentence = lvAnalysis.Items[7].Text + ":" + lvAnalysis.Items[7].SubItems[1].Text;
+                        Sentence = lvAnalysis.Items[Min2].Text + ":" + lvAnalysis.Items[Min2].SubItems[1].Text;
                         while (graph.MeasureString(Sentence, font).Width < (rectDescriptionco.Width / 2 - 2 * rowHeigth))
                             Sentence = Sentence.Insert(Sentence.IndexOf(":") + 1, " ");
 
                         graph.DrawString(Sentence, font, Brushes.Black, rectDescriptionco.Left + rectDescriptionco.Width / 2 + rowHeigth, rectToriginalY);
                         rectToriginalY += rowHeigth * 3;
-                        Sentence = lvAnalysis.Items[8].Text + ":" + lvAnalysis.Items[8].SubItems[1].Text;
+                        Sentence = lvAnalysis.Items[Max2].Text + ":" + lvAnalysis.Items[Max2].SubItems[1].Text;
                         while (graph.MeasureString(Sentence, font).Width < (rectDescriptionco.Width / 2 - 2 * rowHeigth))
                             Sentence = Sentence.Insert(Sentence.IndexOf(":") + 1, " ");
 
                         graph.DrawString(Sentence, font, Brushes.Black, rectDescriptionco.Left + rectDescriptionco.Width / 2 + rowHeigth, rectToriginalY);
                         rectToriginalY += rowHeigth * 3;
-                        Sentence = lvAnalysis.Items[9].Text + ":" + lvAnalysis.Items[9].SubItems[1].Text;
+                        Sentence = lvAnalysis.Items[Avr2].Text + ":" + lvAnalysis.Items[Avr2].SubItems[1].Text;
                         while (graph.MeasureString(Sentence, font).Width < (rectDescriptionco.Width / 2 - 2 * rowHeigth))
                             Sentence = Sentence.Insert(Sentence.IndexOf(":") + 1, " ");
 
@@ -1334,7 +1331,7 @@ namespace StickLogPro
 				        // one past the last reading at or before End. Example: interval 10, Begin
 				        // 25 min and End 95 min after start gives Next 3 and Last 10.
 				        Next = (int)Math.Ceiling((Begin - mission.StartDelay).TotalMinutes / mission.AcqInterval);
-                        Last = (int)Math.Floor((End - mission.StartDelay).TotalMinutes / mission.AcqInterval); ;
+                        Last = (int)Math.Floor((End - mission.StartDelay).TotalMinutes / mission.AcqInterval);
 				        Last++;
                         Offset = Next;
                     }
@@ -1346,7 +1343,7 @@ namespace StickLogPro
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message.ToString());
+                MessageBox.Show(ex.Message);
             }
             Cursor = Cursors.Default;
         }
@@ -1365,7 +1362,7 @@ namespace StickLogPro
                 // Same index range as at the end of printDocument_PrintPage. Both must stay in
                 // step.
                 Next = (int)Math.Ceiling((Begin - mission.StartDelay).TotalMinutes / mission.AcqInterval);
-                Last = (int)Math.Floor((End - mission.StartDelay).TotalMinutes / mission.AcqInterval); ;
+                Last = (int)Math.Floor((End - mission.StartDelay).TotalMinutes / mission.AcqInterval);
                 Last++;
                 Offset = Next;
             }
@@ -1386,10 +1383,10 @@ namespace StickLogPro
 
         private void tbBarcode_KeyPress(object sender, KeyPressEventArgs e)
         {
-            bool flag = false;
+            bool found = false;
 
             // Enter ends a scan. The code matches the first unmarked list item with the same text.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 foreach (ListViewItem lvi in lvObjects.Items)
                 {
@@ -1398,16 +1395,16 @@ namespace StickLogPro
                     if (lvi.Text == tbBarcode.Text && (lvi.BackColor != Color.GreenYellow && lvi.BackColor != Color.Tomato))
                     {
                         lvObjects.Items[lvi.Index].BackColor = Color.GreenYellow;
-                        flag = true;
+                        found = true;
                         break;
                     }
                 }
 
                 // An unknown code is added as a red row.
-                if (!flag)
+                if (!found)
                 {
-                    Byte[] utf8 = Encoding.Default.GetBytes(tbBarcode.Text);
-                    lvObjects.Items.Add(Encoding.Default.GetString(utf8));
+                    Byte[] ansiBytes = Encoding.Default.GetBytes(tbBarcode.Text);
+                    lvObjects.Items.Add(Encoding.Default.GetString(ansiBytes));
                     lvObjects.Items[lvObjects.Items.Count - 1].BackColor = Color.Tomato;
                 }
 
@@ -1470,13 +1467,13 @@ namespace StickLogPro
 
                     if (lvThresholds == null) return;
 
-                    string HeatIdsc = locRM.GetString("strHeatIndex");
+                    string heatIndexLabel = locRM.GetString("strHeatIndex");
                     // FindItemWithText matches by prefix, so it finds the row labelled heat index
                     // plus units.
-                    ListViewItem aux = lvThresholds.FindItemWithText(HeatIdsc);
-                    int auxint = aux.Index;
+                    ListViewItem heatIndexItem = lvThresholds.FindItemWithText(heatIndexLabel);
+                    int heatIndexRow = heatIndexItem.Index;
 
-                    if (lvThresholds.Items[auxint] == null) return;
+                    if (lvThresholds.Items[heatIndexRow] == null) return;
                     if (!lvThresholds.Items[lvThresholds.FindItemWithText(locRM.GetString("strHeatIndex")).Index].Checked)
                     {
                         // Unchecking heat index or dew point hides its table column by setting
@@ -1498,7 +1495,7 @@ namespace StickLogPro
             }
             catch (Exception er)
             {
-                MessageBox.Show(er.Message.ToString());
+                MessageBox.Show(er.Message);
             }
         }
 
@@ -1533,8 +1530,6 @@ namespace StickLogPro
                 try
                 {
                     this.Cursor = Cursors.WaitCursor;
-                    NumberFormatInfo croDecimalFormat = new CultureInfo("en-US", false).NumberFormat;
-                    croDecimalFormat.NumberDecimalSeparator = ".";
 
                     file = System.IO.File.CreateText(sfdExport.FileName);
                     // SYLK header. "F;W1 3 30" sets columns 1 to 3 to 30 characters wide.
@@ -1704,7 +1699,7 @@ namespace StickLogPro
 
         }
 
-        private void label3_Click(object sender, EventArgs e)
+        private void lHumiMax_Click(object sender, EventArgs e)
         {
 
         }
@@ -1754,17 +1749,17 @@ namespace StickLogPro
 
         private void bEditDevName_Click(object sender, EventArgs e)
         {
-            fInputName III = new fInputName(locRM.GetString("strName"), locRM.GetString("strLabelDevicename"), mission.UnitName);
-            III.ShowDialog();
-            if (III.DialogResult == DialogResult.OK)
+            fInputName nameDialog = new fInputName(locRM.GetString("strName"), locRM.GetString("strLabelDevicename"), mission.UnitName);
+            nameDialog.ShowDialog();
+            if (nameDialog.DialogResult == DialogResult.OK)
             {
-                Byte[] utf8 = Encoding.Default.GetBytes(III.inputName);
-                mission.UnitName = Encoding.Default.GetString(utf8);
+                Byte[] ansiBytes = Encoding.Default.GetBytes(nameDialog.inputName);
+                mission.UnitName = Encoding.Default.GetString(ansiBytes);
                 mission.SaveB(Properties.Settings.Default.DataPath);
                 // Rebuilds the view so the new name appears.
                 fMission_Shown(sender, e);
             }
-            III.Dispose();
+            nameDialog.Dispose();
         }
     }
 }
