@@ -346,26 +346,10 @@ namespace StickLogPro
 
         private void cbCriteria_CheckedChanged(object sender, EventArgs e)
         {
-            Label label = this.lAbsMax;
-            Label label2 = this.lAbsMin;
-            Label label3 = this.lActEnergy;
-            Label label4 = this.lDiscardStop;
             // The chained assignments give every criteria label and input the same Enabled value,
             // taken from cbCriteria.
-            bool flag = this.lDiscardStrt.Enabled = this.cbCriteria.Checked;
-            bool flag2 = label4.Enabled = flag;
-            bool flag3 = label3.Enabled = flag2;
-            bool flag4 = label2.Enabled = flag3;
-            label.Enabled = flag4;
-            NumericUpDown nAbsMax = this.nAbsMax;
-            NumericUpDown nAbsMin = this.nAbsMin;
-            NumericUpDown nActEnergy = this.nActEnergy;
-            NumericUpDown nIgnoreEnd = this.nIgnoreEnd;
-            flag = (this.nIgnoreStart.Enabled = this.cbCriteria.Checked);
-            flag2 = (nIgnoreEnd.Enabled = flag);
-            flag3 = (nActEnergy.Enabled = flag2);
-            flag4 = (nAbsMin.Enabled = flag3);
-            nAbsMax.Enabled = flag4;
+            this.lAbsMax.Enabled = this.lAbsMin.Enabled = this.lActEnergy.Enabled = this.lDiscardStop.Enabled = this.lDiscardStrt.Enabled = this.cbCriteria.Checked;
+            this.nAbsMax.Enabled = this.nAbsMin.Enabled = this.nActEnergy.Enabled = this.nIgnoreEnd.Enabled = this.nIgnoreStart.Enabled = this.cbCriteria.Checked;
         }
         private void nMins_ValueChanged(object sender, EventArgs e)
         {

@@ -36,7 +36,7 @@ namespace StickLogPro
         /// </summary>
         private void fillTreeView()
         {
-            Boolean flag = false;
+            Boolean found = false;
             tvProfiles.Nodes.Clear();
             foreach (Data.Profile p in SRIProfiles)
             {
@@ -44,7 +44,7 @@ namespace StickLogPro
                 // and gives a null RootDir no separate path.
                 if (p.RootDir != "")
                 {
-                    flag = false;
+                    found = false;
                     TreeNode rootDir = new TreeNode();
                     TreeNode childDir = new TreeNode();
 
@@ -55,12 +55,12 @@ namespace StickLogPro
                         if (n.Text == p.RootDir)
                         {
                             rootDir = n;
-                            flag = true;
+                            found = true;
                             break;
                         }
                     }
 
-                    if (flag == false)
+                    if (found == false)
                     {
                         rootDir = new TreeNode(p.RootDir, 0, 0);
                         tvProfiles.Nodes.Add(rootDir);
@@ -71,17 +71,17 @@ namespace StickLogPro
                     if (p.ChildDir != "")
                     {
                         childDir = new TreeNode();
-                        flag = false;
+                        found = false;
                         foreach (TreeNode c in rootDir.Nodes)
                         {
                             if (c.Text == p.ChildDir)
                             {
                                 childDir = c;
-                                flag = true;
+                                found = true;
                                 break;
                             }
                         }
-                        if (flag == false)
+                        if (found == false)
                         {
                             childDir = new TreeNode(p.ChildDir, 0, 0);
                             rootDir.Nodes.Add(childDir);
@@ -202,7 +202,7 @@ namespace StickLogPro
                                 // The stored delay is in 100-nanosecond ticks, so it goes through
                                 // TimeSpan to get whole minutes; 90 minutes stored as 54000000000
                                 // ticks gives 90. The cast to long drops any part minute.
-                                TimeSpan delay = new TimeSpan((long)p.dFixedDelay);
+                                TimeSpan delay = new TimeSpan(p.dFixedDelay);
                                 SRIProfile.Delay = (long)delay.TotalMinutes;
                                 break;
 

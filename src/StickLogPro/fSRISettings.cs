@@ -8,11 +8,11 @@ namespace StickLogPro
         public String unitName;
         public ushort Permissions;
 
-        public fSRISettings(string Name, ushort permissions)
+        public fSRISettings(string unitName, ushort permissions)
         {
             InitializeComponent();
 
-            this.unitName = Name;
+            this.unitName = unitName;
             this.Permissions = permissions;
 
             tbUnitName.Text = unitName;
@@ -36,10 +36,10 @@ namespace StickLogPro
             // Only the four shown bits are rebuilt; bits above 0x0008 that came in are kept. For
             // example, 0x0013 with every box left as it was comes back as 0x0013.
             this.Permissions = (ushort)(this.Permissions & 0xFFF0);
-            if (cbStartEnable.Checked) this.Permissions = (ushort)(this.Permissions | (ushort)0x0001);
-            if (cbReadEnable.Checked) this.Permissions = (ushort)(this.Permissions | (ushort)0x0002);
-            if (cbBrowseEnable.Checked) this.Permissions = (ushort)(this.Permissions | (ushort)0x0004);
-                        if (cbSetDateTime.Checked) this.Permissions = (ushort)(this.Permissions | (ushort)0x0008);
+            if (cbStartEnable.Checked) this.Permissions = (ushort)(this.Permissions | 0x0001);
+            if (cbReadEnable.Checked) this.Permissions = (ushort)(this.Permissions | 0x0002);
+            if (cbBrowseEnable.Checked) this.Permissions = (ushort)(this.Permissions | 0x0004);
+                        if (cbSetDateTime.Checked) this.Permissions = (ushort)(this.Permissions | 0x0008);
             
             // Setting DialogResult closes a modal dialog, so the caller reads unitName and
             // Permissions only after an OK result.

@@ -217,7 +217,7 @@ namespace StickLogPro
             // 
             resources.ApplyResources(this.tbObjectName, "tbObjectName");
             this.tbObjectName.Name = "tbObjectName";
-            this.tbObjectName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbBarcode_KeyPress);
+            this.tbObjectName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.tbObjectName_KeyPress);
             // 
             // lvObjects
             // 
@@ -302,11 +302,11 @@ namespace StickLogPro
             // 
             // pbProgress
             // 
-            ((System.Windows.Forms.Control)this.pbProgress).BackColor = System.Drawing.Color.WhiteSmoke;
+            this.pbProgress.BackColor = System.Drawing.Color.WhiteSmoke;
             resources.ApplyResources(this.pbProgress, "pbProgress");
             this.pbProgress.Maximum = 100;
             this.pbProgress.Minimum = 0;
-            ((System.Windows.Forms.Control)this.pbProgress).Name = "pbProgress";
+            this.pbProgress.Name = "pbProgress";
             this.pbProgress.ProgressBarColor = System.Drawing.Color.DarkSlateBlue;
             this.pbProgress.Value = 0;
             // 

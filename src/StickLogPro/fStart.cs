@@ -241,7 +241,7 @@ namespace StickLogPro
                     rbDelayMins.Checked = true;
                     rbDelayTime.Checked = false;
                     // dFixedDelay holds a tick count, the same unit bSave writes, not minutes.
-                    TimeSpan FixedDelay = new TimeSpan((long)Profile.dFixedDelay);
+                    TimeSpan FixedDelay = new TimeSpan(Profile.dFixedDelay);
                     nDaysDelay.Value = FixedDelay.Days;
                     nHoursDelay.Value = FixedDelay.Hours;
                     nMinsDelay.Value = FixedDelay.Minutes;
@@ -688,11 +688,11 @@ namespace StickLogPro
             calculateSumNotes();
         }
 
-        private void tbBarcode_KeyPress(object sender, KeyPressEventArgs e)
+        private void tbObjectName_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter (13) adds the typed name, as the add button does, then clears the box for the
             // next entry.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 try
                 {

@@ -14,7 +14,7 @@ using Xunit;
 namespace StickLogPro.Tests
 {
     /// <summary>
-    /// The logger stick jobs of issue 9, run through the program's own classes (fSLP → TSI → LOG →
+    /// The logger stick jobs, run through the program's own classes (fSLP → TSI → LOG →
     /// communicationUSBStick → deviceUSB) against a stick of the ftd2xx stand-in that each test
     /// writes in a temporary folder. Form logic is reached through its handlers by reflection.
     /// </summary>
@@ -258,7 +258,7 @@ namespace StickLogPro.Tests
             foreach (string item in new[] { "Vial A", "Vial B" })
             {
                 Get<TextBox>(f, "tbObjectName").Text = item;
-                Call(f, "tbBarcode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Call(f, "tbObjectName_KeyPress", null, new KeyPressEventArgs('\r'));
             }
             Select(Get<ListView>(f, "lvObjects"), 0);
             Call(f, "bDeleteObject_Click");
@@ -344,7 +344,7 @@ namespace StickLogPro.Tests
             {
                 Call(f, "fStart_Shown");
                 Get<TextBox>(f, "tbObjectName").Text = "Vial B";
-                Call(f, "tbBarcode_KeyPress", null, new KeyPressEventArgs('\r'));
+                Call(f, "tbObjectName_KeyPress", null, new KeyPressEventArgs('\r'));
                 Assert.Equal(new[] { "Vial B" }, tsi.Logger.Objects);
             }
         }
