@@ -167,7 +167,7 @@ namespace StickLogPro
                     // SequenceEqual is order-sensitive, so the list view is rebuilt only when the
                     // detected set or its order changes. This keeps the user's selection across
                     // ticks.
-                    if (!newInterfaces.SequenceEqual<string>(oldInterfaces))
+                    if (!newInterfaces.SequenceEqual(oldInterfaces))
                     {
                         //UPdate Device List 
                         //Clear List     
@@ -588,10 +588,7 @@ namespace StickLogPro
 
                     lbStartInMins.Visible = lbStartIn.Visible = tbStartIn.Visible = false;
                 }
-                if (tsi.Logger.STATUS_MIP)
-                {
-                }
-                else
+                if (!tsi.Logger.STATUS_MIP)
                 {
                     lbStartInMins.Visible = lbStartIn.Visible = tbStartIn.Visible = false;
                 }
@@ -1215,14 +1212,15 @@ namespace StickLogPro
             try
             {
 
-                // x starts at 1, so the current values are read only once. A failure drops x to 0
-                // and the refresh reports "CommError" without reading info or calibration.
-                byte x = 1;
-                while (x != 0)
+                // attemptsLeft starts at 1, so the current values are read only once. A failure drops
+                // attemptsLeft to 0 and the refresh reports "CommError" without reading info or
+                // calibration.
+                byte attemptsLeft = 1;
+                while (attemptsLeft != 0)
                 {
                     if (!tsi.GetCurrentValues())
                     {
-                        x--;
+                        attemptsLeft--;
                     }
                     else
                     {
@@ -1236,7 +1234,7 @@ namespace StickLogPro
                     e.Cancel = true;
                     return;
                 }
-                if (x != 0)
+                if (attemptsLeft != 0)
                 {
                     if (!tsi.GetInfo())
                     {
@@ -1713,8 +1711,7 @@ namespace StickLogPro
         }
 
         /// <summary>
-        /// Actions deferred until bgwDeviceRefresh completes. Only DISCONNECT is queued in the code
-        /// shown.
+        /// Actions deferred until bgwDeviceRefresh completes. Only DISCONNECT is queued.
         /// </summary>
         private enum EVENTS
         {
