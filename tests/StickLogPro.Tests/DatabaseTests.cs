@@ -7,7 +7,7 @@ using Xunit;
 namespace StickLogPro.Tests
 {
     /// <summary>
-    /// The mission database (issue 11) through fDataBase's own handlers, on a data folder of three
+    /// The mission database through fDataBase's own handlers, on a data folder of three
     /// missions: Alpha and Beta saved as .dat, Gamma still an .xml file.
     /// </summary>
     public class DatabaseTests : FormTestBase

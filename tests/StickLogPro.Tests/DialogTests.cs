@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -7,26 +8,21 @@ using System.Resources;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using StickLogPro.Properties;
 using Xunit;
 
 namespace StickLogPro.Tests
 {
     /// <summary>
-    /// The dialogs of issue 6, driven through their own OK/Send code. The checks that would end in
-    /// a MessageBox are called directly (a test cannot click the box away).
+    /// The settings, threshold, SRI settings and e-mail dialogs, driven through their own
+    /// OK/Apply/Send code. The checks that would end in a MessageBox are called directly (a test
+    /// cannot click the box away).
     /// </summary>
     public class DialogTests
     {
-        static readonly ResourceManager strings = new ResourceManager("StickLogPro.Strings", typeof(fSettings).Assembly);
+        static readonly ResourceManager RM = new ResourceManager("StickLogPro.Strings", typeof(fSettings).Assembly);
 
-        // Properties.Settings is internal to the program.
-        static readonly Type settingsType = typeof(fSettings).Assembly.GetType("StickLogPro.Properties.Settings");
-        static object Settings { get { return settingsType.GetProperty("Default").GetValue(null); } }
-        static object GetSetting(string name) { return settingsType.GetProperty(name).GetValue(Settings); }
-        static void SetSetting(string name, object value) { settingsType.GetProperty(name).SetValue(Settings, value); }
-        static void SettingsCall(string method) { settingsType.GetMethod(method, Type.EmptyTypes).Invoke(Settings, null); }
-
-        static T Control<T>(Form form, string name)
+        static T Get<T>(Form form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
@@ -45,11 +41,11 @@ namespace StickLogPro.Tests
 
         static void SetThresholds(fEditThresholds f, decimal min, decimal max, bool criteria, decimal absMin, decimal absMax)
         {
-            Control<NumericUpDown>(f, "nMin").Value = min;
-            Control<NumericUpDown>(f, "nMax").Value = max;
-            Control<CheckBox>(f, "cbCriteria").Checked = criteria;
-            Control<NumericUpDown>(f, "nAbsMin").Value = absMin;
-            Control<NumericUpDown>(f, "nAbsMax").Value = absMax;
+            Get<NumericUpDown>(f, "nMin").Value = min;
+            Get<NumericUpDown>(f, "nMax").Value = max;
+            Get<CheckBox>(f, "cbCriteria").Checked = criteria;
+            Get<NumericUpDown>(f, "nAbsMin").Value = absMin;
+            Get<NumericUpDown>(f, "nAbsMax").Value = absMax;
         }
 
         [Fact]
@@ -57,8 +53,8 @@ namespace StickLogPro.Tests
         {
             try
             {
-                SetSetting("UnitsCelsius", true);
-                string refusal = strings.GetString("strExtThresholdsErrorCelsius");
+                Settings.Default.UnitsCelsius = true;
+                string refusal = RM.GetString("strExtThresholdsErrorCelsius");
                 using (fEditThresholds f = new fEditThresholds(-30, 30, false, -50, 50))
                 {
                     SetThresholds(f, -51, 30, false, -50, 50);     // below -50 °C
@@ -89,17 +85,17 @@ namespace StickLogPro.Tests
                 }
 
                 // In Fahrenheit the range is -58..392 and the message is the Fahrenheit one.
-                SetSetting("UnitsCelsius", false);
+                Settings.Default.UnitsCelsius = false;
                 using (fEditThresholds f = new fEditThresholds(-55, 300, false, -50, 50))
                 {
                     Assert.Null(Call(f, "CheckThresholds"));
                     SetThresholds(f, -55, 393, false, -50, 50);
-                    Assert.Equal(strings.GetString("StrExtThresholdsErrorFarenheit"), Call(f, "CheckThresholds"));
+                    Assert.Equal(RM.GetString("StrExtThresholdsErrorFarenheit"), Call(f, "CheckThresholds"));
                 }
             }
             finally
             {
-                SetSetting("UnitsCelsius", true);
+                Settings.Default.UnitsCelsius = true;
             }
         }
 
@@ -108,7 +104,7 @@ namespace StickLogPro.Tests
         {
             using (fSRISettings f = new fSRISettings("UNIT", 0x0013))
             {
-                Control<CheckBox>(f, "cbReadEnable").Checked = false;
+                Get<CheckBox>(f, "cbReadEnable").Checked = false;
                 Call(f, "bApply_Click", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.OK, f.DialogResult);
                 Assert.Equal(0x0011, f.Permissions);
@@ -119,35 +115,35 @@ namespace StickLogPro.Tests
         public async Task EmailDeliversTheMissionFileAsAnAttachment()
         {
             string data = NewFolder();
-            object savedDataPath = GetSetting("DataPath");
+            string savedDataPath = Settings.Default.DataPath;
             // A one-connection SMTP sink on the loopback interface.
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             try
             {
-                SetSetting("DataPath", data + Path.DirectorySeparatorChar);
+                Settings.Default.DataPath = data + Path.DirectorySeparatorChar;
                 LOG mission = new LOG();
                 mission.SerialNumber = "01-23456-789";
                 mission.StartDelay = new DateTime(2024, 5, 6, 7, 8, 9);
                 string file = Path.Combine(data, "0123456789" + "20240506070809.dat");
-                Assert.True(mission.SaveB((string)GetSetting("DataPath")));
+                Assert.True(mission.SaveB(Settings.Default.DataPath));
                 byte[] content = File.ReadAllBytes(file);
 
                 Task<string> received = Task.Run(() => ReceiveOneMail(listener));
                 using (fEmail f = new fEmail(mission))
                 {
-                    Control<TextBox>(f, "tbTo").Text = "lab@";
-                    Assert.Equal(String.Format(strings.GetString("strInvalidEmail"), "lab@"), Call(f, "CheckEntries"));
-                    Control<TextBox>(f, "tbTo").Text = "lab@example.com";
-                    Control<TextBox>(f, "tbServer").Text = "127.0.0.1";
-                    Control<NumericUpDown>(f, "nPort").Value = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    Get<TextBox>(f, "tbTo").Text = "lab@";
+                    Assert.Equal(String.Format(RM.GetString("strInvalidEmail"), "lab@"), Call(f, "CheckEntries"));
+                    Get<TextBox>(f, "tbTo").Text = "lab@example.com";
+                    Get<TextBox>(f, "tbServer").Text = "127.0.0.1";
+                    Get<NumericUpDown>(f, "nPort").Value = ((IPEndPoint)listener.LocalEndpoint).Port;
                     Assert.Null(Call(f, "CheckEntries"));
                     Assert.Null(Call(f, "SendMail"));
                 }
                 // fMission saves the renamed mission over the file just sent; the send must have let it go.
                 mission.UnitName = "Renamed";
-                Assert.True(mission.SaveB((string)GetSetting("DataPath")));
-                Assert.Equal("Renamed", LOG.LoadB(file, strings).UnitName);
+                Assert.True(mission.SaveB(Settings.Default.DataPath));
+                Assert.Equal("Renamed", LOG.LoadB(file, RM).UnitName);
                 Assert.Same(received, await Task.WhenAny(received, Task.Delay(20000)));
                 string session = await received;
                 Assert.Contains("RCPT TO:<lab@example.com>", session);
@@ -157,7 +153,7 @@ namespace StickLogPro.Tests
             finally
             {
                 listener.Stop();
-                SetSetting("DataPath", savedDataPath);
+                Settings.Default.DataPath = savedDataPath;
                 Directory.Delete(data, true);
             }
         }
@@ -201,34 +197,34 @@ namespace StickLogPro.Tests
         public void SettingsOkSavesAChangedFolderAndRefusesAMissingOne()
         {
             string[] folders = { "DataPath", "ExportPath", "ProfilePath" };
-            object[] saved = Array.ConvertAll(folders, GetSetting);
-            object savedLanguage = GetSetting("Language");
+            object[] saved = folders.Select(n => Settings.Default[n]).ToArray();
+            string savedLanguage = Settings.Default.Language;
             string first = NewFolder() + Path.DirectorySeparatorChar;
             string second = NewFolder();
             try
             {
-                foreach (string name in folders) SetSetting(name, first);
-                SetSetting("Language", "English");
+                foreach (string name in folders) Settings.Default[name] = first;
+                Settings.Default.Language = "English";
                 using (fSettings f = new fSettings())
                 {
-                    Control<TextBox>(f, "tbDataPath").Text = Path.Combine(second, "missing");
-                    Assert.Contains(strings.GetString("strInvalidDir"), (string)Call(f, "SaveSettings"));
-                    Assert.Equal(first, GetSetting("DataPath"));
+                    Get<TextBox>(f, "tbDataPath").Text = Path.Combine(second, "missing");
+                    Assert.Contains(RM.GetString("strInvalidDir"), (string)Call(f, "SaveSettings"));
+                    Assert.Equal(first, Settings.Default.DataPath);
 
-                    Control<TextBox>(f, "tbDataPath").Text = second;
+                    Get<TextBox>(f, "tbDataPath").Text = second;
                     Call(f, "bOK_Click", null, EventArgs.Empty);
                     Assert.Equal(DialogResult.OK, f.DialogResult);
                 }
                 // Reload reads back what Save wrote.
-                SettingsCall("Reload");
-                Assert.Equal(second + Path.DirectorySeparatorChar, GetSetting("DataPath"));
-                Assert.Equal(first, GetSetting("ExportPath"));
+                Settings.Default.Reload();
+                Assert.Equal(second + Path.DirectorySeparatorChar, Settings.Default.DataPath);
+                Assert.Equal(first, Settings.Default.ExportPath);
             }
             finally
             {
-                for (int i = 0; i < folders.Length; i++) SetSetting(folders[i], saved[i]);
-                SetSetting("Language", savedLanguage);
-                SettingsCall("Save");
+                for (int i = 0; i < folders.Length; i++) Settings.Default[folders[i]] = saved[i];
+                Settings.Default.Language = savedLanguage;
+                Settings.Default.Save();
                 Directory.Delete(first, true);
                 Directory.Delete(second, true);
             }

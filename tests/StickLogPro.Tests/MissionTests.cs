@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
+using StickLogPro.Properties;
 using Point = Data.Point;
 using Xunit;
 
@@ -23,15 +24,9 @@ namespace StickLogPro.Tests
         protected static readonly DateTime T0 = new DateTime(2025, 3, 2, 8, 0, 0);
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        // Properties.Settings is internal to the program.
-        static readonly Type settingsType = typeof(LOG).Assembly.GetType("StickLogPro.Properties.Settings");
-        static object SettingsObject { get { return settingsType.GetProperty("Default").GetValue(null); } }
-        protected static object Setting(string name) { return settingsType.GetProperty(name).GetValue(SettingsObject); }
-        static void Setting(string name, object value) { settingsType.GetProperty(name).SetValue(SettingsObject, value); }
-
         protected readonly string dir = Path.Combine(Path.GetTempPath(), "formtest_" + Guid.NewGuid().ToString("N"));
         protected readonly string data, export;
-        readonly object savedData = Setting("DataPath"), savedExport = Setting("ExportPath");
+        readonly string savedData = Settings.Default.DataPath, savedExport = Settings.Default.ExportPath;
         readonly List<Form> opened = new List<Form>();
         readonly List<EventHandler> answers = new List<EventHandler>();
 
@@ -42,14 +37,14 @@ namespace StickLogPro.Tests
             // fSLP makes the Deleted folder at start; the database moves files into it.
             Directory.CreateDirectory(Path.Combine(data, "Deleted"));
             Directory.CreateDirectory(export);
-            Setting("DataPath", data);
-            Setting("ExportPath", export);
+            Settings.Default.DataPath = data;
+            Settings.Default.ExportPath = export;
         }
 
         public void Dispose()
         {
-            Setting("DataPath", savedData);
-            Setting("ExportPath", savedExport);
+            Settings.Default.DataPath = savedData;
+            Settings.Default.ExportPath = savedExport;
             foreach (EventHandler idle in answers) Application.Idle -= idle;
             foreach (Form f in opened) f.Dispose();
             Directory.Delete(dir, true);
@@ -136,12 +131,10 @@ namespace StickLogPro.Tests
     }
 
     /// <summary>
-    /// The jobs of the mission view (issue 11), through fMission's own handlers.
+    /// The jobs of the mission view, through fMission's own handlers.
     /// </summary>
     public class MissionTests : FormTestBase
     {
-        static string TempUnits { get { return (string)Setting("TempUnits"); } }
-
         static string[] Column(ListView list, int column)
         {
             return list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Count > column ? i.SubItems[column].Text : "").ToArray();
@@ -172,7 +165,7 @@ namespace StickLogPro.Tests
             // The first and last 10 minutes are left out: 5, 6, 13, 7 and 50..80 %RH remain.
             Assert.Equal(T0.AddMinutes(10), Get<DateTimePicker>(f, "dtpStart").Value);
             Assert.Equal(T0.AddMinutes(40), Get<DateTimePicker>(f, "dtpStop").Value);
-            string u = " " + TempUnits, h = (string)Setting("HumiUnits");
+            string u = " " + Settings.Default.TempUnits, h = Settings.Default.HumiUnits;
             double mkt = new LOG.MKTC(m.ActivationEnergy * 1000).Calculate(m.ACQ.Skip(1).Take(4).ToArray());
             Assert.Equal(new[] { RM.GetString("strStatusFail"), mkt.ToString("00.00") + u, "05.00" + u, "13.00" + u, "07.75" + u },
                          Column(Get<ListView>(f, "lvAnalysis"), 1).Take(6).Where((s, i) => i != 1));
@@ -261,7 +254,7 @@ namespace StickLogPro.Tests
             m.mins2IgnoreStart = 10; m.mins2IgnoreStop = 10;
             fMission f = Open(new fMission(m));
             ListView table = Get<ListView>(f, "lvData"), analysis = Get<ListView>(f, "lvAnalysis");
-            string u = " " + TempUnits;
+            string u = " " + Settings.Default.TempUnits;
             Assert.Equal(4, table.Items.Count);
 
             // A picker's change recomputes at once.
@@ -291,7 +284,7 @@ namespace StickLogPro.Tests
 
             Assert.True(warned);
             Assert.Equal(T0, Get<DateTimePicker>(f, "dtpStart").Value);
-            Assert.Equal("01.00 " + TempUnits, Get<ListView>(f, "lvAnalysis").Items[3].SubItems[1].Text);
+            Assert.Equal("01.00 " + Settings.Default.TempUnits, Get<ListView>(f, "lvAnalysis").Items[3].SubItems[1].Text);
         }
 
         [Fact]
@@ -335,7 +328,7 @@ namespace StickLogPro.Tests
             Assert.Equal(new[] { 9.5, 20 }, new[] { saved.THTHRESH, saved.AbsoluteMaximum });
             Assert.Equal("Freezer 7", saved.UnitName);
             // The view was rebuilt with them.
-            Assert.Equal("9.5 " + TempUnits, Get<ListView>(f, "lvValidation").Items[1].SubItems[1].Text);
+            Assert.Equal("9.5 " + Settings.Default.TempUnits, Get<ListView>(f, "lvValidation").Items[1].SubItems[1].Text);
             Assert.Equal("Freezer 7", Get<ListView>(f, "lvDetails").Items[0].SubItems[1].Text);
         }
 
@@ -399,7 +392,7 @@ namespace StickLogPro.Tests
             AnswerFileDialog(null);
             Call(f, "bExport_Click");
 
-            string humidity = RM.GetString("strHumidity") + Setting("HumiUnits");
+            string humidity = RM.GetString("strHumidity") + Settings.Default.HumiUnits;
             Assert.Equal(new[]
             {
                 "ID;PSCALC3", "F;W1 3 30",

@@ -18,7 +18,7 @@ using Xunit;
 namespace StickLogPro.Tests
 {
     /// <summary>
-    /// The SRI unit jobs of issue 10, run as the main window runs them (fSLP → SRI →
+    /// The SRI unit jobs, run as the main window runs them (fSLP → SRI →
     /// LOG.GetDataSRI → communication → deviceUSB) against a unit of the ftd2xx stand-in that
     /// each test writes in a temporary folder. Dialogs are answered through their own handlers.
     /// </summary>
@@ -377,7 +377,7 @@ namespace StickLogPro.Tests
             Assert.Equal(new[] { "Depot", "Clinic", "Ann", new string('n', 150), "TRUCK-7" }, new[] { m.Sender, m.Receiver, m.Operator, m.Notes, m.UnitName });
             Assert.Equal(new[] { "Pallet 4" }, m.Objects);
             Assert.Equal(3, m.NUMACQ);
-            Assert.Equal(new[] { 1000, 2000, 3000 }.Select(Celsius), m.ACQ.Select(p => p.Value), new Tolerance());
+            Assert.Equal(new[] { 1000, 2000, 3000 }.Select(Celsius), m.ACQ.Select(p => p.Value), new ToleranceComparer());
             Assert.Equal(Reading(2), m.ACQ[2].When);
         }
 
@@ -393,8 +393,8 @@ namespace StickLogPro.Tests
             Assert.Equal(new object[] { 10, 8.0, 2.0, true, 0.0, 40.0 }, new object[] { (int)m.AcqInterval, m.THTHRESH, m.TLTHRESH, m.STATUS_STOPACQ, m.AbsoluteMinimum, m.AbsoluteMaximum });
             Assert.Equal(Reading(0), m.StartDelay);
             Assert.Equal(new DateTime(2026, 1, 1), m.CalibDate);
-            Assert.Equal(new[] { Celsius(1000), Celsius(2000) }, m.ACQ.Select(p => p.Value), new Tolerance());
-            Assert.Equal(new[] { 1100, 2100 }.Select(r => 1 / (A0 + 0.0001f + A1 * Math.Log(r)) - 273.15), m.ACQ2.Select(p => p.Value), new Tolerance());
+            Assert.Equal(new[] { Celsius(1000), Celsius(2000) }, m.ACQ.Select(p => p.Value), new ToleranceComparer());
+            Assert.Equal(new[] { 1100, 2100 }.Select(r => 1 / (A0 + 0.0001f + A1 * Math.Log(r)) - 273.15), m.ACQ2.Select(p => p.Value), new ToleranceComparer());
         }
 
         [Fact]
@@ -428,8 +428,8 @@ namespace StickLogPro.Tests
             LOG m = Download().Single();
 
             double[] celsius = t.Select(v => -40 + v / 4.0).ToArray();
-            Assert.Equal(celsius, m.ACQ.Select(p => p.Value), new Tolerance());
-            Assert.Equal(h.Select((v, i) => v / 4.0 + (celsius[i] - 25) * (0.01 + 0.00032 * v)), m.ACQ2.Select(p => p.Value), new Tolerance());
+            Assert.Equal(celsius, m.ACQ.Select(p => p.Value), new ToleranceComparer());
+            Assert.Equal(h.Select((v, i) => v / 4.0 + (celsius[i] - 25) * (0.01 + 0.00032 * v)), m.ACQ2.Select(p => p.Value), new ToleranceComparer());
             Assert.Equal(new object[] { false, -20.0, 65.0 }, new object[] { m.CriteriaEnabled, m.AbsoluteMinimum, m.AbsoluteMaximum });
         }
 
@@ -461,7 +461,7 @@ namespace StickLogPro.Tests
             }
         }
 
-        class Tolerance : IEqualityComparer<double>
+        class ToleranceComparer : IEqualityComparer<double>
         {
             public bool Equals(double a, double b) { return Math.Abs(a - b) < 1e-6; }
             public int GetHashCode(double d) { return 0; }
